@@ -184,7 +184,7 @@ namespace ZennoRel
                 return;
             }
             Action displayTotals = new Action(DisplayTotals);
-            dispatcher.Invoke(displayTotals);
+            dispatcher.Send(_ => displayTotals(), null);
         }
 
         private void DisplayTotals()

@@ -1,6 +1,5 @@
 using AddinExpress.MSO;
 using AddinExpress.OL;
-using Microsoft.Office.Core;
 using Microsoft.Office.Interop.Outlook;
 using ZennoRel.Common;
 using ZennoRel.Forms;
@@ -104,7 +103,7 @@ namespace ZennoRel
                 if (currentContactItem != null)
                 {
                     currentContactItem.Close(OlInspectorClose.olDiscard);
-                    System.Runtime.InteropServices.Marshal.ReleaseComObject(currentContactItem);
+                    Marshal.ReleaseComObject(currentContactItem);
                 }
                 iconkey = 0;
             }

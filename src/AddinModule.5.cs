@@ -80,7 +80,7 @@ namespace ZennoRel
                                 var item = appointments[i];
                                 // Non-appointment items in the folder, such as meeting requests,
                                 // are released and skipped.
-                                if (!(item is AppointmentItem)) { System.Runtime.InteropServices.Marshal.ReleaseComObject(item); continue; } // If this item is not an appointment skip it.
+                                if (!(item is AppointmentItem)) { Marshal.ReleaseComObject(item); continue; } // If this item is not an appointment skip it.
 
                                 oAppointment = (item) as AppointmentItem;
                                 userProperties = oAppointment.UserProperties;
@@ -169,12 +169,12 @@ namespace ZennoRel
                                             if (ixtafenIssue)
                                             {
                                                 // this appointment is linked to an issue
-                                                apiClient.UpdateClientIssue(xml);
+                                                apiClient.UpdateClientIssue(xml.ToString());
                                             }
                                             else
                                             {
                                                 // this appointment is not linked to an issue
-                                                apiClient.UpdateActivity(xml);
+                                                apiClient.UpdateActivity(xml.ToString());
                                             }
 
                                         }

@@ -2,13 +2,11 @@ using System;
 using System.Linq;
 using AddinExpress.OL;
 using AddinExpress.MSO;
-using Microsoft.Office.Core;
 using System.Runtime.InteropServices;
 using System.Data;
 using ZennoRel.Common;
 using System.ServiceModel;
 using Microsoft.Office.Interop.Outlook;
-using ZennoRel.Utilities;
 using System.Windows;
 using System.Windows.Controls;
 using ZennoRel.Models;
@@ -16,8 +14,6 @@ using iTextSharp.text.pdf;
 
 namespace ZennoRel
 {
-    [ProgId("ZennoRel.AddinModule")]
-    [Guid("6F5415C1-03B4-41B3-9F40-5537DFF6852B")]
     public partial class AddinModule : ADXAddinModule
     {
         #region Public Methods

@@ -50,7 +50,7 @@ namespace ZennoRel
             else
             {
                 Action DisplayTotalAction = DisplaySyncTotals;
-                dispatcher.Invoke(DisplayTotalAction);
+                dispatcher.Send(_ => DisplayTotalAction(), null);
             }
         }
 
@@ -456,7 +456,7 @@ namespace ZennoRel
             else
             {
                 Action displayTotalAction = this.DisplayEmailTemplateTotals;
-                this.dispatcher.Invoke(displayTotalAction);
+                this.dispatcher.Send(_ => displayTotalAction(), null);
             }
         }
 

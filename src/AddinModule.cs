@@ -140,7 +140,7 @@ namespace ZennoRel
 		/// other threads can be marshalled back to this thread before touching Outlook or UI
 		/// objects.
 		/// </summary>
-		readonly Dispatcher dispatcher = Dispatcher.CurrentDispatcher;
+		readonly System.Threading.SynchronizationContext dispatcher = new WindowsFormsSynchronizationContext();
 		/// <summary>
 		/// The log path sits under the roaming application data folder of the current user, so each
 		/// Windows user gets a separate log file.

@@ -195,7 +195,7 @@ namespace ZennoRel
                 {
                     // Releases the one UserProperty reference held across branches. The item
                     // itself and the UserProperties collections are not released here.
-                    System.Runtime.InteropServices.Marshal.ReleaseComObject(userPropertyType);
+                    Marshal.ReleaseComObject(userPropertyType);
                 }
             }
 

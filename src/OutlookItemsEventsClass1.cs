@@ -7,7 +7,6 @@ using Microsoft;
 using ZennoRel.Models;
 using System.Runtime.InteropServices;
 using System.Xml.Serialization;
-using ZennoRel.WebViewDialogs;
 using AddinExpress.OL;
 
 namespace ZennoRel
@@ -74,7 +73,7 @@ namespace ZennoRel
                 {
                     // Only keys greater than zero count as tagged; zero or negative values leave
                     // the item untouched.
-                    ParentApplication.apiClient.UpdateUnassignedEmail((int)unassignedItemKeyProperty.Value, sentOn, emailMessageId);
+                    ParentApplication.apiClient.UpdateUnassignedEmail((int)unassignedItemKeyProperty.Value, emailMessageId);
                 }
             }
             catch

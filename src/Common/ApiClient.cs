@@ -1100,7 +1100,7 @@ namespace ZennoRel.Common
 
             public void ApplyClientBehavior(ServiceEndpoint endpoint, ClientRuntime clientRuntime)
             {
-                clientRuntime.ClientMessageInspectors.Add(new CustomMessageInspector(_sessionId));
+                clientRuntime.MessageInspectors.Add(new CustomMessageInspector(_sessionId));
             }
         }
     }

@@ -16,6 +16,7 @@ using System.Xml.Linq;
 using Font = iTextSharp.text.Font;
 using Rectangle = iTextSharp.text.Rectangle;
 using ApiClient = ZennoRel.Common.ApiClient;
+using Utilities = ZennoRel.Common.Utilities;
 using Outlook = Microsoft.Office.Interop.Outlook;
 using Word = Microsoft.Office.Interop.Word;
 
@@ -1008,7 +1009,7 @@ namespace ZennoRel.Models
 
                         PdfTemplate m_template = overContent.CreateTemplate(rectangle.Width, textHeight);
                         ct = new ColumnText(m_template);
-                        ct.SetSimpleColumn(new Rectangle(rectangle.Width, textHeight));
+                        ct.SetSimpleColumn(0, 0, rectangle.Width, textHeight);
                         ct.AddElement(myText);
                         ct.Go();
                         // Places the template rotated 45 degrees, using cos and sin of 45 (each
