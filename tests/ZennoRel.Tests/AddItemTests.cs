@@ -86,7 +86,83 @@ namespace ZennoRel.Tests
                 Assert.Equal("Contract", doc.Rows[0]["cdoctype"]);
                 Assert.Equal("contract.txt", doc.Rows[0]["mdocpath"]);
                 Assert.True((bool)mail.UserProperties.Find("AddedToIxtafen").Value);
-                Assert.Equal(icomkey, (int)mail.UserProperties.Find("icomkey").Value);
+                Assert.Equal(icomkey, (int)(double)mail.UserProperties.Find("icomkey").Value);
+            }
+        }
+        // The totals the add-in shows when the background add completes (through its dispatcher).
+        private static string Notification()
+        {
+            NotificationForm form = null;
+            Harness.Pump(() => (form = System.Windows.Forms.Application.OpenForms.OfType<NotificationForm>().FirstOrDefault(f => f.Visible)) != null);
+            Assert.NotNull(form);
+            var text = Harness.Find<Label>(form, "lblMessage").Text;
+            form.Dispose();
+            return text;
+        }
+
+        [Fact]
+        public void QuickAddFilesMatchedMeetingWithDocumentAndUnmatchedEmailAsUnassigned()
+        {
+            using (var h = new Harness())
+            {
+                var module = StartLicensed(h, showAddForm: false);
+                var meeting = h.Add<AppointmentItem>(OlDefaultFolders.olFolderCalendar, a =>
+                {
+                    a.Subject = "Budget meeting";
+                    a.Recipients.Add("Alice Anderson <alice@acme.example>");
+                    var path = Path.Combine(Path.GetTempPath(), "budget.txt");
+                    File.WriteAllText(path, "budget");
+                    a.Attachments.Add(path);
+                });
+                ((StubExplorer)h.Outlook.ActiveExplorer()).Select(meeting);
+                var documentForm = Harness.OnForm<DocumentForm>(f =>
+                {
+                    Harness.Pump(() => Harness.Get<Panel>(f, "loadPanel").IsDisposed);
+                    Harness.Find<Button>(f, "btnAddAttachments").PerformClick();
+                });
+                Click(module, "IxtafenRibbonButton", h.Outlook.ActiveExplorer());
+                Assert.True(documentForm());
+                Assert.Contains("1 Appointments added successfully", Notification());
+                var icomkey = (int)(double)meeting.UserProperties.Find("icomkey").Value;
+                Assert.Equal(2001, System.Convert.ToInt32(h.Query("SELECT iconkey FROM pticklercontacts WHERE icomkey = " + icomkey).Rows[0][0]));
+                Assert.Equal("budget.txt", h.Query("SELECT e.mdocpath FROM pticklerdocs l JOIN pdocemb e ON e.idockey = l.idockey WHERE l.icomkey = " + icomkey).Rows[0][0]);
+
+                var mail = Received(h, "Who are you", "newguy@unknown.example", "other@elsewhere.example");
+                ((StubExplorer)h.Outlook.ActiveExplorer()).Select(mail);
+                Click(module, "IxtafenRibbonButton", h.Outlook.ActiveExplorer());
+                var totals = Notification();
+                Assert.Contains("1 emails did not match a contact", totals);
+                Assert.Contains("2 Unassigned contacts added", totals);
+                var key = h.Query("SELECT iuaekey FROM UnassignedEmails WHERE subject = 'Who are you'").Rows[0][0];
+                Assert.Equal(2, h.Query("SELECT * FROM UnassignedContacts WHERE UnassignedEmailKey = " + key).Rows.Count);
+                Assert.True((bool)mail.UserProperties.Find("AddedToIxtafen").Value);
+                Assert.Empty(h.Errors);
+            }
+        }
+
+        [Fact]
+        public void SendAndAddFilesComposedEmailThenSendsIt()
+        {
+            using (var h = new Harness())
+            {
+                var module = StartLicensed(h);
+                var mail = (MailItem)h.Outlook.CreateItem(OlItemType.olMailItem);
+                mail.To = "Carol Clark <carol@globex.example>";
+                mail.Subject = "Our proposal";
+                mail.Body = "Please see below.";
+                mail.Display();
+                var addForm = Harness.OnForm<CreateActivityForm>(f =>
+                {
+                    Harness.Pump(() => Harness.Get<Panel>(f, "loadPanel").IsDisposed);
+                    Harness.Find<Button>(f, "btnCreateActivity").PerformClick();
+                });
+                Harness.Get<ADXCommandBarButton>(module, "btnSendAndAdd").PerformClick();
+                Assert.True(addForm());
+                Assert.Empty(h.Errors);
+                Assert.Same(h.Outlook.Session.GetDefaultFolder(OlDefaultFolders.olFolderSentMail), ((StubItem)mail).Parent);
+                var icomkey = (int)(double)mail.UserProperties.Find("icomkey").Value;
+                Assert.Equal(2003, System.Convert.ToInt32(h.Query("SELECT iconkey FROM pticklercontacts WHERE icomkey = " + icomkey).Rows[0][0]));
+                Assert.Equal("Our proposal", h.Query("SELECT cnoteudf3 FROM ptickler WHERE icomkey = " + icomkey).Rows[0][0]);
             }
         }
     }
