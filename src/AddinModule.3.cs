@@ -169,6 +169,7 @@ namespace ZennoRel
 
         private void QuickAddOutlookItems(object sender, DoWorkEventArgs e)
         {
+            repUnassignedEmailsCount = apiClient.GetRepUnassignedEmailsCount();
             foreach (var activity in currentItems)
             {
                 QuickAddOutlookItem(activity);

@@ -215,8 +215,6 @@ namespace CrmServer
         private static void Write(HttpListenerResponse response, int status, string contentType, byte[] body)
         {
             response.StatusCode = status;
-            // One connection a request: Mono's client can stall a request sent on a connection kept alive after a 100-continue exchange.
-            response.KeepAlive = false;
             response.ContentType = contentType;
             response.ContentLength64 = body.Length;
             response.OutputStream.Write(body, 0, body.Length);

@@ -46,6 +46,8 @@ namespace CrmServer
             s = RewriteCalls(s, "DATEPART", a => string.Format("CAST(strftime('{0}', {1}) AS INTEGER)", DatePartFormat(a[0]), a[1]));
             s = RewriteCalls(s, "DATEADD", a => string.Format("datetime({0}, ({1}) || ' {2}')", a[2], DateAddAmount(a[0], a[1]), DateAddUnit(a[0])));
             s = RewriteCalls(s, "CONVERT", Convert);
+            // SQL Server compares text without regard to case; a trimmed column keeps that here as the columns do (COLLATE NOCASE).
+            s = RewriteCalls(s, "LTRIM", a => "(LTRIM(" + a[0] + ") COLLATE NOCASE)");
 
             var top = Regex.Match(s, @"^\s*SELECT\s+TOP\s+(\d+)\s+", RegexOptions.IgnoreCase);
             if (top.Success)

@@ -11,10 +11,32 @@ namespace ZennoRel.Tests
 {
     public class AddItemTests
     {
+        // The UI thread's WinForms context, except that Mono's HttpWebRequest, which posts its own completions
+        // to the caller's context, gets the thread pool (as on .NET): a SOAP call blocking the UI thread
+        // would otherwise wait for a post that thread never runs.
+        private sealed class NetSafeContext : System.Threading.SynchronizationContext
+        {
+            private readonly System.Threading.SynchronizationContext ui = new WindowsFormsSynchronizationContext();
+
+            public override void Post(System.Threading.SendOrPostCallback d, object state)
+            {
+                if (new System.Diagnostics.StackTrace().GetFrames().Any(f => f.GetMethod()?.DeclaringType?.Namespace?.StartsWith("System.Net") == true))
+                    System.Threading.ThreadPool.QueueUserWorkItem(_ => d(state));
+                else
+                    ui.Post(d, state);
+            }
+
+            public override void Send(System.Threading.SendOrPostCallback d, object state) => ui.Send(d, state);
+
+            public override System.Threading.SynchronizationContext CreateCopy() => this;
+        }
+
         // Start-up refuses the licence; the test stands in for a licensed start: IsCrmUser, and the
         // roles the add path loads on first use.
         private static AddinModule StartLicensed(Harness h, bool showAddForm = true)
         {
+            WindowsFormsSynchronizationContext.AutoInstall = false;
+            System.Threading.SynchronizationContext.SetSynchronizationContext(new NetSafeContext());
             h.SaveSettings(edit: s => s.ShowAddForm = showAddForm);
             var module = h.Start();
             module.IsCrmUser = true;
@@ -163,6 +185,38 @@ namespace ZennoRel.Tests
                 var icomkey = (int)(double)mail.UserProperties.Find("icomkey").Value;
                 Assert.Equal(2003, System.Convert.ToInt32(h.Query("SELECT iconkey FROM pticklercontacts WHERE icomkey = " + icomkey).Rows[0][0]));
                 Assert.Equal("Our proposal", h.Query("SELECT cnoteudf3 FROM ptickler WHERE icomkey = " + icomkey).Rows[0][0]);
+            }
+        }
+        [Fact]
+        public void QuickAddKeepsOneRowForAContactMatchedUnderTwoAddresses()
+        {
+            using (var h = new Harness())
+            {
+                var module = StartLicensed(h, showAddForm: false);
+                h.Query("INSERT INTO pphone (Ibusconkey, Cowner, Cnumber, cPhoneType) VALUES (2003, '1', 'carol.home@mail.example', 'Email')");
+                var mail = Received(h, "Two addresses", "carol@globex.example", "carol.home@mail.example");
+                ((StubExplorer)h.Outlook.ActiveExplorer()).Select(mail);
+                Click(module, "IxtafenRibbonButton", h.Outlook.ActiveExplorer());
+                Assert.Contains("1 emails added successfully", Notification());
+                var icomkey = (int)(double)mail.UserProperties.Find("icomkey").Value;
+                Assert.Equal(1, h.Query("SELECT * FROM pticklercontacts WHERE iconkey = 2003 AND icomkey = " + icomkey).Rows.Count);
+                Assert.Equal(0, h.Query("SELECT * FROM UnassignedContacts").Rows.Count);
+            }
+        }
+
+        [Fact]
+        public void QuickAddStopsAtTheUnassignedEmailLimit()
+        {
+            using (var h = new Harness())
+            {
+                var module = StartLicensed(h, showAddForm: false);
+                h.Query("UPDATE p_config SET UnassignedEmailsLimit = 1"); // the rep already holds one
+                module.apiClient.CheckRolesAndLimits();
+                var mail = Received(h, "Over the limit", "newguy@unknown.example");
+                ((StubExplorer)h.Outlook.ActiveExplorer()).Select(mail);
+                Click(module, "IxtafenRibbonButton", h.Outlook.ActiveExplorer());
+                Assert.Contains("1 Unassigned emails were not added because the unassigned email limit has been reached", Notification());
+                Assert.Equal(0, h.Query("SELECT * FROM UnassignedEmails WHERE subject = 'Over the limit'").Rows.Count);
             }
         }
     }
