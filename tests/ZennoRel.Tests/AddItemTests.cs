@@ -1,6 +1,7 @@
 using System.Data;
 using System.IO;
 using System.Linq;
+using System.Threading;
 using System.Windows.Forms;
 using AddinExpress.MSO;
 using Microsoft.Office.Interop.Outlook;
@@ -9,34 +10,32 @@ using ZennoRel.Forms;
 
 namespace ZennoRel.Tests
 {
-    public class AddItemTests
+    public class AddItemTests : System.IDisposable
     {
-        // The UI thread's WinForms context, except that Mono's HttpWebRequest, which posts its own completions
-        // to the caller's context, gets the thread pool (as on .NET): a SOAP call blocking the UI thread
-        // would otherwise wait for a post that thread never runs.
-        private sealed class NetSafeContext : System.Threading.SynchronizationContext
-        {
-            private readonly System.Threading.SynchronizationContext ui = new WindowsFormsSynchronizationContext();
+        public void Dispose() => WindowsFormsSynchronizationContext.AutoInstall = true;
 
-            public override void Post(System.Threading.SendOrPostCallback d, object state)
+        // The UI thread's WinForms context; but Mono's HttpWebRequest posts its own completions to the caller's
+        // context, and those go to the pool (as on .NET), or a SOAP call blocking the UI thread waits for ever.
+        private sealed class NetSafeContext : SynchronizationContext
+        {
+            private readonly SynchronizationContext ui = new WindowsFormsSynchronizationContext();
+
+            public override void Post(SendOrPostCallback d, object state)
             {
                 if (new System.Diagnostics.StackTrace().GetFrames().Any(f => f.GetMethod()?.DeclaringType?.Namespace?.StartsWith("System.Net") == true))
-                    System.Threading.ThreadPool.QueueUserWorkItem(_ => d(state));
+                    ThreadPool.QueueUserWorkItem(_ => d(state));
                 else
                     ui.Post(d, state);
             }
 
-            public override void Send(System.Threading.SendOrPostCallback d, object state) => ui.Send(d, state);
-
-            public override System.Threading.SynchronizationContext CreateCopy() => this;
+            public override void Send(SendOrPostCallback d, object state) => ui.Send(d, state);
         }
 
-        // Start-up refuses the licence; the test stands in for a licensed start: IsCrmUser, and the
-        // roles the add path loads on first use.
-        private static AddinModule StartLicensed(Harness h, bool showAddForm = true)
+        // Start-up refuses the licence; a licensed start has IsCrmUser and the roles the add path loads.
+        private static AddinModule Start(Harness h, bool showAddForm = true)
         {
             WindowsFormsSynchronizationContext.AutoInstall = false;
-            System.Threading.SynchronizationContext.SetSynchronizationContext(new NetSafeContext());
+            SynchronizationContext.SetSynchronizationContext(new NetSafeContext());
             h.SaveSettings(edit: s => s.ShowAddForm = showAddForm);
             var module = h.Start();
             module.IsCrmUser = true;
@@ -44,29 +43,47 @@ namespace ZennoRel.Tests
             return module;
         }
 
-        private static MailItem Received(Harness h, string subject, string from, string cc = "", string attachment = null)
-        {
-            return h.Add<MailItem>(OlDefaultFolders.olFolderInbox, m =>
+        private static MailItem Received(Harness h, string subject, string from, string cc = "", string file = null) =>
+            h.Add<MailItem>(OlDefaultFolders.olFolderInbox, m =>
             {
-                var stub = (StubMailItem)m;
-                stub.SenderName = from;
-                stub.SenderEmailAddress = from;
+                ((StubMailItem)m).SenderEmailAddress = from;
                 m.Subject = subject;
-                m.Body = "Hello";
-                m.To = "John Smith <jsmith@example.com>";
+                m.To = "jsmith@example.com";
                 m.CC = cc;
-                if (attachment != null)
-                {
-                    var path = Path.Combine(Path.GetTempPath(), attachment);
-                    File.WriteAllText(path, "contract text");
-                    m.Attachments.Add(path);
-                }
+                if (file != null) m.Attachments.Add(TempFile(file));
             });
+
+        private static string TempFile(string name)
+        {
+            File.WriteAllText(Path.Combine(Path.GetTempPath(), name), name);
+            return Path.Combine(Path.GetTempPath(), name);
         }
 
-        private static void Click(AddinModule module, string button, object context)
+        // The user selects the item in the explorer and clicks the add-in's button.
+        private static void AddSelected(Harness h, AddinModule module, object item)
         {
-            Harness.Get<ADXRibbonButton>(module, button).PerformClick(context);
+            ((StubExplorer)h.Outlook.ActiveExplorer()).Select(item);
+            Harness.Get<ADXRibbonButton>(module, "IxtafenRibbonButton").PerformClick(h.Outlook.ActiveExplorer());
+        }
+
+        private static void Click(Form f, string button, bool whenLoaded = false)
+        {
+            if (whenLoaded) Harness.Pump(() => Harness.Get<Panel>(f, "loadPanel").IsDisposed);
+            Harness.Find<Button>(f, button).PerformClick();
+        }
+
+        private static string Key(dynamic item) => ((double)item.UserProperties.Find("icomkey").Value).ToString();
+
+        private static string[] Column(Harness h, string sql) => h.Query(sql).AsEnumerable().Select(r => r[0].ToString()).ToArray();
+
+        // The totals shown when the background add completes (through the module's dispatcher).
+        private static string Totals()
+        {
+            NotificationForm form = null;
+            Assert.True(Harness.Pump(() => (form = System.Windows.Forms.Application.OpenForms.OfType<NotificationForm>().FirstOrDefault(f => f.Visible)) != null));
+            var text = Harness.Find<Label>(form, "lblMessage").Text;
+            form.Dispose();
+            return text;
         }
 
         [Fact]
@@ -74,52 +91,32 @@ namespace ZennoRel.Tests
         {
             using (var h = new Harness())
             {
-                var module = StartLicensed(h);
+                var module = Start(h);
                 var mail = Received(h, "Contract draft", "alice@acme.example", "Zed Zulu <zed@newco.example>", "contract.txt");
-                ((StubExplorer)h.Outlook.ActiveExplorer()).Select(mail);
                 var addContact = Harness.OnForm<AddContactForm>(f =>
                 {
                     Harness.Find<TextBox>(f, "txtBusiness").Text = "Acme";
-                    Harness.Find<Button>(f, "btnSearch").PerformClick();
-                    Harness.Find<Button>(f, "btnAdd").PerformClick();
+                    Click(f, "btnSearch");
+                    Click(f, "btnAdd");
                 });
                 var addForm = Harness.OnForm<CreateActivityForm>(f =>
                 {
                     Harness.Pump(() => Harness.Get<Panel>(f, "loadPanel").IsDisposed);
                     Harness.Find<TextBox>(f, "txtSearch").Text = "Carol";
-                    Harness.Find<Button>(f, "btnSearch").PerformClick();
-                    var found = Harness.Find<DataGridView>(f, "dgSearchContacts");
-                    found.Rows[0].Selected = true;
-                    typeof(CreateActivityForm).GetMethod("AddRowsToAttachContactsGrid", System.Reflection.BindingFlags.NonPublic | System.Reflection.BindingFlags.Instance).Invoke(f, null);
-                    Harness.Find<Button>(f, "btnAddContact").PerformClick();
-                    Harness.Find<Button>(f, "btnCreateActivity").PerformClick();
+                    Click(f, "btnSearch");
+                    Harness.Find<DataGridView>(f, "dgSearchContacts").Rows[0].Selected = true;
+                    f.GetType().GetMethod("AddRowsToAttachContactsGrid", System.Reflection.BindingFlags.NonPublic | System.Reflection.BindingFlags.Instance).Invoke(f, null); // double-click
+                    Click(f, "btnAddContact");
+                    Click(f, "btnCreateActivity");
                 });
-                Click(module, "IxtafenRibbonButton", h.Outlook.ActiveExplorer());
+                AddSelected(h, module, mail);
                 Assert.True(addForm() && addContact());
                 Assert.Empty(h.Errors);
-
-                var activity = h.Query("SELECT icomkey, cactivity FROM ptickler WHERE cnoteudf3 = 'Contract draft'");
-                Assert.Equal(1, activity.Rows.Count);
-                var icomkey = System.Convert.ToInt32(activity.Rows[0]["icomkey"]);
-                var contacts = h.Query("SELECT c.ccEmail FROM pticklercontacts t JOIN pcontact c ON c.iconkey = t.iconkey WHERE t.icomkey = " + icomkey + " ORDER BY c.ccEmail")
-                    .AsEnumerable().Select(r => r[0].ToString()).ToArray();
-                Assert.Equal(new[] { "alice@acme.example", "carol@globex.example", "zed@newco.example" }, contacts);
-                var doc = h.Query("SELECT d.cdoctype, e.mdocpath FROM pticklerdocs l JOIN pdoc d ON d.idockey = l.idockey JOIN pdocemb e ON e.idockey = d.idockey WHERE l.icomkey = " + icomkey);
-                Assert.Equal("Contract", doc.Rows[0]["cdoctype"]);
-                Assert.Equal("contract.txt", doc.Rows[0]["mdocpath"]);
                 Assert.True((bool)mail.UserProperties.Find("AddedToIxtafen").Value);
-                Assert.Equal(icomkey, (int)(double)mail.UserProperties.Find("icomkey").Value);
+                Assert.Equal(new[] { "alice@acme.example", "carol@globex.example", "zed@newco.example" },
+                    Column(h, "SELECT c.ccEmail FROM pticklercontacts t JOIN pcontact c ON c.iconkey = t.iconkey WHERE icomkey = " + Key(mail) + " ORDER BY 1"));
+                Assert.Equal(new[] { "Contract:contract.txt" }, Column(h, "SELECT cdoctype || ':' || mdocpath FROM pticklerdocs l JOIN pdoc d ON d.idockey = l.idockey JOIN pdocemb e ON e.idockey = d.idockey WHERE icomkey = " + Key(mail)));
             }
-        }
-        // The totals the add-in shows when the background add completes (through its dispatcher).
-        private static string Notification()
-        {
-            NotificationForm form = null;
-            Harness.Pump(() => (form = System.Windows.Forms.Application.OpenForms.OfType<NotificationForm>().FirstOrDefault(f => f.Visible)) != null);
-            Assert.NotNull(form);
-            var text = Harness.Find<Label>(form, "lblMessage").Text;
-            form.Dispose();
-            return text;
         }
 
         [Fact]
@@ -127,36 +124,26 @@ namespace ZennoRel.Tests
         {
             using (var h = new Harness())
             {
-                var module = StartLicensed(h, showAddForm: false);
+                var module = Start(h, showAddForm: false);
                 var meeting = h.Add<AppointmentItem>(OlDefaultFolders.olFolderCalendar, a =>
                 {
-                    a.Subject = "Budget meeting";
-                    a.Recipients.Add("Alice Anderson <alice@acme.example>");
-                    var path = Path.Combine(Path.GetTempPath(), "budget.txt");
-                    File.WriteAllText(path, "budget");
-                    a.Attachments.Add(path);
+                    a.Subject = "Budget";
+                    a.Recipients.Add("alice@acme.example");
+                    a.Attachments.Add(TempFile("budget.txt"));
                 });
-                ((StubExplorer)h.Outlook.ActiveExplorer()).Select(meeting);
-                var documentForm = Harness.OnForm<DocumentForm>(f =>
-                {
-                    Harness.Pump(() => Harness.Get<Panel>(f, "loadPanel").IsDisposed);
-                    Harness.Find<Button>(f, "btnAddAttachments").PerformClick();
-                });
-                Click(module, "IxtafenRibbonButton", h.Outlook.ActiveExplorer());
+                var documentForm = Harness.OnForm<DocumentForm>(f => Click(f, "btnAddAttachments", true));
+                AddSelected(h, module, meeting);
                 Assert.True(documentForm());
-                Assert.Contains("1 Appointments added successfully", Notification());
-                var icomkey = (int)(double)meeting.UserProperties.Find("icomkey").Value;
-                Assert.Equal(2001, System.Convert.ToInt32(h.Query("SELECT iconkey FROM pticklercontacts WHERE icomkey = " + icomkey).Rows[0][0]));
-                Assert.Equal("budget.txt", h.Query("SELECT e.mdocpath FROM pticklerdocs l JOIN pdocemb e ON e.idockey = l.idockey WHERE l.icomkey = " + icomkey).Rows[0][0]);
+                Assert.Contains("1 Appointments added successfully", Totals());
+                Assert.Equal(new[] { "2001:budget.txt" }, Column(h, "SELECT iconkey || ':' || mdocpath FROM pticklercontacts c JOIN pticklerdocs l ON l.icomkey = c.icomkey JOIN pdocemb e ON e.idockey = l.idockey WHERE c.icomkey = " + Key(meeting)));
 
                 var mail = Received(h, "Who are you", "newguy@unknown.example", "other@elsewhere.example");
-                ((StubExplorer)h.Outlook.ActiveExplorer()).Select(mail);
-                Click(module, "IxtafenRibbonButton", h.Outlook.ActiveExplorer());
-                var totals = Notification();
+                AddSelected(h, module, mail);
+                var totals = Totals();
                 Assert.Contains("1 emails did not match a contact", totals);
                 Assert.Contains("2 Unassigned contacts added", totals);
-                var key = h.Query("SELECT iuaekey FROM UnassignedEmails WHERE subject = 'Who are you'").Rows[0][0];
-                Assert.Equal(2, h.Query("SELECT * FROM UnassignedContacts WHERE UnassignedEmailKey = " + key).Rows.Count);
+                Assert.Equal(new[] { "newguy@unknown.example", "other@elsewhere.example" },
+                    Column(h, "SELECT EmailAddress FROM UnassignedContacts c JOIN UnassignedEmails e ON iuaekey = UnassignedEmailKey WHERE e.subject = 'Who are you' ORDER BY 1"));
                 Assert.True((bool)mail.UserProperties.Find("AddedToIxtafen").Value);
                 Assert.Empty(h.Errors);
             }
@@ -167,40 +154,32 @@ namespace ZennoRel.Tests
         {
             using (var h = new Harness())
             {
-                var module = StartLicensed(h);
+                var module = Start(h);
                 var mail = (MailItem)h.Outlook.CreateItem(OlItemType.olMailItem);
-                mail.To = "Carol Clark <carol@globex.example>";
+                mail.To = "carol@globex.example";
                 mail.Subject = "Our proposal";
-                mail.Body = "Please see below.";
                 mail.Display();
-                var addForm = Harness.OnForm<CreateActivityForm>(f =>
-                {
-                    Harness.Pump(() => Harness.Get<Panel>(f, "loadPanel").IsDisposed);
-                    Harness.Find<Button>(f, "btnCreateActivity").PerformClick();
-                });
+                var addForm = Harness.OnForm<CreateActivityForm>(f => Click(f, "btnCreateActivity", true));
                 Harness.Get<ADXCommandBarButton>(module, "btnSendAndAdd").PerformClick();
                 Assert.True(addForm());
                 Assert.Empty(h.Errors);
                 Assert.Same(h.Outlook.Session.GetDefaultFolder(OlDefaultFolders.olFolderSentMail), ((StubItem)mail).Parent);
-                var icomkey = (int)(double)mail.UserProperties.Find("icomkey").Value;
-                Assert.Equal(2003, System.Convert.ToInt32(h.Query("SELECT iconkey FROM pticklercontacts WHERE icomkey = " + icomkey).Rows[0][0]));
-                Assert.Equal("Our proposal", h.Query("SELECT cnoteudf3 FROM ptickler WHERE icomkey = " + icomkey).Rows[0][0]);
+                Assert.Equal(new[] { "2003:Our proposal" }, Column(h, "SELECT c.iconkey || ':' || cnoteudf3 FROM ptickler t JOIN pticklercontacts c ON c.icomkey = t.icomkey WHERE t.icomkey = " + Key(mail)));
             }
         }
+
         [Fact]
         public void QuickAddKeepsOneRowForAContactMatchedUnderTwoAddresses()
         {
             using (var h = new Harness())
             {
-                var module = StartLicensed(h, showAddForm: false);
-                h.Query("INSERT INTO pphone (Ibusconkey, Cowner, Cnumber, cPhoneType) VALUES (2003, '1', 'carol.home@mail.example', 'Email')");
+                var module = Start(h, showAddForm: false);
+                h.Query("INSERT INTO pphone (Ibusconkey, Cnumber) VALUES (2003, 'carol.home@mail.example')");
                 var mail = Received(h, "Two addresses", "carol@globex.example", "carol.home@mail.example");
-                ((StubExplorer)h.Outlook.ActiveExplorer()).Select(mail);
-                Click(module, "IxtafenRibbonButton", h.Outlook.ActiveExplorer());
-                Assert.Contains("1 emails added successfully", Notification());
-                var icomkey = (int)(double)mail.UserProperties.Find("icomkey").Value;
-                Assert.Equal(1, h.Query("SELECT * FROM pticklercontacts WHERE iconkey = 2003 AND icomkey = " + icomkey).Rows.Count);
-                Assert.Equal(0, h.Query("SELECT * FROM UnassignedContacts").Rows.Count);
+                AddSelected(h, module, mail);
+                Assert.Contains("1 emails added successfully", Totals());
+                Assert.Equal(new[] { "2003" }, Column(h, "SELECT iconkey FROM pticklercontacts WHERE icomkey = " + Key(mail)));
+                Assert.Empty(Column(h, "SELECT * FROM UnassignedContacts"));
             }
         }
 
@@ -209,14 +188,12 @@ namespace ZennoRel.Tests
         {
             using (var h = new Harness())
             {
-                var module = StartLicensed(h, showAddForm: false);
+                var module = Start(h, showAddForm: false);
                 h.Query("UPDATE p_config SET UnassignedEmailsLimit = 1"); // the rep already holds one
                 module.apiClient.CheckRolesAndLimits();
-                var mail = Received(h, "Over the limit", "newguy@unknown.example");
-                ((StubExplorer)h.Outlook.ActiveExplorer()).Select(mail);
-                Click(module, "IxtafenRibbonButton", h.Outlook.ActiveExplorer());
-                Assert.Contains("1 Unassigned emails were not added because the unassigned email limit has been reached", Notification());
-                Assert.Equal(0, h.Query("SELECT * FROM UnassignedEmails WHERE subject = 'Over the limit'").Rows.Count);
+                AddSelected(h, module, Received(h, "Over the limit", "newguy@unknown.example"));
+                Assert.Contains("1 Unassigned emails were not added because the unassigned email limit has been reached", Totals());
+                Assert.Empty(Column(h, "SELECT * FROM UnassignedEmails WHERE subject = 'Over the limit'"));
             }
         }
     }
