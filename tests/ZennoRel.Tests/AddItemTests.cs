@@ -1,0 +1,200 @@
+using System.Data;
+using System.IO;
+using System.Linq;
+using System.Threading;
+using System.Windows.Forms;
+using AddinExpress.MSO;
+using Microsoft.Office.Interop.Outlook;
+using Xunit;
+using ZennoRel.Forms;
+
+namespace ZennoRel.Tests
+{
+    public class AddItemTests : System.IDisposable
+    {
+        public void Dispose() => WindowsFormsSynchronizationContext.AutoInstall = true;
+
+        // The UI thread's WinForms context; but Mono's HttpWebRequest posts its own completions to the caller's
+        // context, and those go to the pool (as on .NET), or a SOAP call blocking the UI thread waits for ever.
+        private sealed class NetSafeContext : SynchronizationContext
+        {
+            private readonly SynchronizationContext ui = new WindowsFormsSynchronizationContext();
+
+            public override void Post(SendOrPostCallback d, object state)
+            {
+                if (new System.Diagnostics.StackTrace().GetFrames().Any(f => f.GetMethod()?.DeclaringType?.Namespace?.StartsWith("System.Net") == true))
+                    ThreadPool.QueueUserWorkItem(_ => d(state));
+                else
+                    ui.Post(d, state);
+            }
+
+            public override void Send(SendOrPostCallback d, object state) => ui.Send(d, state);
+        }
+
+        // Start-up refuses the licence; a licensed start has IsCrmUser and the roles the add path loads.
+        private static AddinModule Start(Harness h, bool showAddForm = true)
+        {
+            WindowsFormsSynchronizationContext.AutoInstall = false;
+            SynchronizationContext.SetSynchronizationContext(new NetSafeContext());
+            h.SaveSettings(edit: s => s.ShowAddForm = showAddForm);
+            var module = h.Start();
+            module.IsCrmUser = true;
+            module.apiClient.CheckRolesAndLimits();
+            return module;
+        }
+
+        private static MailItem Received(Harness h, string subject, string from, string cc = "", string file = null) =>
+            h.Add<MailItem>(OlDefaultFolders.olFolderInbox, m =>
+            {
+                ((StubMailItem)m).SenderEmailAddress = from;
+                m.Subject = subject;
+                m.To = "jsmith@example.com";
+                m.CC = cc;
+                if (file != null) m.Attachments.Add(TempFile(file));
+            });
+
+        private static string TempFile(string name)
+        {
+            File.WriteAllText(Path.Combine(Path.GetTempPath(), name), name);
+            return Path.Combine(Path.GetTempPath(), name);
+        }
+
+        // The user selects the item in the explorer and clicks the add-in's button.
+        private static void AddSelected(Harness h, AddinModule module, object item)
+        {
+            ((StubExplorer)h.Outlook.ActiveExplorer()).Select(item);
+            Harness.Get<ADXRibbonButton>(module, "IxtafenRibbonButton").PerformClick(h.Outlook.ActiveExplorer());
+        }
+
+        private static void Click(Form f, string button, bool whenLoaded = false)
+        {
+            if (whenLoaded) Harness.Pump(() => Harness.Get<Panel>(f, "loadPanel").IsDisposed);
+            Harness.Find<Button>(f, button).PerformClick();
+        }
+
+        private static string Key(dynamic item) => ((double)item.UserProperties.Find("icomkey").Value).ToString();
+
+        private static string[] Column(Harness h, string sql) => h.Query(sql).AsEnumerable().Select(r => r[0].ToString()).ToArray();
+
+        // The totals shown when the background add completes (through the module's dispatcher).
+        private static string Totals()
+        {
+            NotificationForm form = null;
+            Assert.True(Harness.Pump(() => (form = System.Windows.Forms.Application.OpenForms.OfType<NotificationForm>().FirstOrDefault(f => f.Visible)) != null));
+            var text = Harness.Find<Label>(form, "lblMessage").Text;
+            form.Dispose();
+            return text;
+        }
+
+        [Fact]
+        public void AddFormFilesEmailWithSearchedAndNewContactAndAttachment()
+        {
+            using (var h = new Harness())
+            {
+                var module = Start(h);
+                var mail = Received(h, "Contract draft", "alice@acme.example", "Zed Zulu <zed@newco.example>", "contract.txt");
+                var addContact = Harness.OnForm<AddContactForm>(f =>
+                {
+                    Harness.Find<TextBox>(f, "txtBusiness").Text = "Acme";
+                    Click(f, "btnSearch");
+                    Click(f, "btnAdd");
+                });
+                var addForm = Harness.OnForm<CreateActivityForm>(f =>
+                {
+                    Harness.Pump(() => Harness.Get<Panel>(f, "loadPanel").IsDisposed);
+                    Harness.Find<TextBox>(f, "txtSearch").Text = "Carol";
+                    Click(f, "btnSearch");
+                    Harness.Find<DataGridView>(f, "dgSearchContacts").Rows[0].Selected = true;
+                    f.GetType().GetMethod("AddRowsToAttachContactsGrid", System.Reflection.BindingFlags.NonPublic | System.Reflection.BindingFlags.Instance).Invoke(f, null); // double-click
+                    Click(f, "btnAddContact");
+                    Click(f, "btnCreateActivity");
+                });
+                AddSelected(h, module, mail);
+                Assert.True(addForm() && addContact());
+                Assert.Empty(h.Errors);
+                Assert.True((bool)mail.UserProperties.Find("AddedToIxtafen").Value);
+                Assert.Equal(new[] { "alice@acme.example", "carol@globex.example", "zed@newco.example" },
+                    Column(h, "SELECT c.ccEmail FROM pticklercontacts t JOIN pcontact c ON c.iconkey = t.iconkey WHERE icomkey = " + Key(mail) + " ORDER BY 1"));
+                Assert.Equal(new[] { "Contract:contract.txt" }, Column(h, "SELECT cdoctype || ':' || mdocpath FROM pticklerdocs l JOIN pdoc d ON d.idockey = l.idockey JOIN pdocemb e ON e.idockey = d.idockey WHERE icomkey = " + Key(mail)));
+            }
+        }
+
+        [Fact]
+        public void QuickAddFilesMatchedMeetingWithDocumentAndUnmatchedEmailAsUnassigned()
+        {
+            using (var h = new Harness())
+            {
+                var module = Start(h, showAddForm: false);
+                var meeting = h.Add<AppointmentItem>(OlDefaultFolders.olFolderCalendar, a =>
+                {
+                    a.Subject = "Budget";
+                    a.Recipients.Add("alice@acme.example");
+                    a.Attachments.Add(TempFile("budget.txt"));
+                });
+                var documentForm = Harness.OnForm<DocumentForm>(f => Click(f, "btnAddAttachments", true));
+                AddSelected(h, module, meeting);
+                Assert.True(documentForm());
+                Assert.Contains("1 Appointments added successfully", Totals());
+                Assert.Equal(new[] { "2001:budget.txt" }, Column(h, "SELECT iconkey || ':' || mdocpath FROM pticklercontacts c JOIN pticklerdocs l ON l.icomkey = c.icomkey JOIN pdocemb e ON e.idockey = l.idockey WHERE c.icomkey = " + Key(meeting)));
+
+                var mail = Received(h, "Who are you", "newguy@unknown.example", "other@elsewhere.example");
+                AddSelected(h, module, mail);
+                var totals = Totals();
+                Assert.Contains("1 emails did not match a contact", totals);
+                Assert.Contains("2 Unassigned contacts added", totals);
+                Assert.Equal(new[] { "newguy@unknown.example", "other@elsewhere.example" },
+                    Column(h, "SELECT EmailAddress FROM UnassignedContacts c JOIN UnassignedEmails e ON iuaekey = UnassignedEmailKey WHERE e.subject = 'Who are you' ORDER BY 1"));
+                Assert.True((bool)mail.UserProperties.Find("AddedToIxtafen").Value);
+                Assert.Empty(h.Errors);
+            }
+        }
+
+        [Fact]
+        public void SendAndAddFilesComposedEmailThenSendsIt()
+        {
+            using (var h = new Harness())
+            {
+                var module = Start(h);
+                var mail = (MailItem)h.Outlook.CreateItem(OlItemType.olMailItem);
+                mail.To = "carol@globex.example";
+                mail.Subject = "Our proposal";
+                mail.Display();
+                var addForm = Harness.OnForm<CreateActivityForm>(f => Click(f, "btnCreateActivity", true));
+                Harness.Get<ADXCommandBarButton>(module, "btnSendAndAdd").PerformClick();
+                Assert.True(addForm());
+                Assert.Empty(h.Errors);
+                Assert.Same(h.Outlook.Session.GetDefaultFolder(OlDefaultFolders.olFolderSentMail), ((StubItem)mail).Parent);
+                Assert.Equal(new[] { "2003:Our proposal" }, Column(h, "SELECT c.iconkey || ':' || cnoteudf3 FROM ptickler t JOIN pticklercontacts c ON c.icomkey = t.icomkey WHERE t.icomkey = " + Key(mail)));
+            }
+        }
+
+        [Fact]
+        public void QuickAddKeepsOneRowForAContactMatchedUnderTwoAddresses()
+        {
+            using (var h = new Harness())
+            {
+                var module = Start(h, showAddForm: false);
+                h.Query("INSERT INTO pphone (Ibusconkey, Cnumber) VALUES (2003, 'carol.home@mail.example')");
+                var mail = Received(h, "Two addresses", "carol@globex.example", "carol.home@mail.example");
+                AddSelected(h, module, mail);
+                Assert.Contains("1 emails added successfully", Totals());
+                Assert.Equal(new[] { "2003" }, Column(h, "SELECT iconkey FROM pticklercontacts WHERE icomkey = " + Key(mail)));
+                Assert.Empty(Column(h, "SELECT * FROM UnassignedContacts"));
+            }
+        }
+
+        [Fact]
+        public void QuickAddStopsAtTheUnassignedEmailLimit()
+        {
+            using (var h = new Harness())
+            {
+                var module = Start(h, showAddForm: false);
+                h.Query("UPDATE p_config SET UnassignedEmailsLimit = 1"); // the rep already holds one
+                module.apiClient.CheckRolesAndLimits();
+                AddSelected(h, module, Received(h, "Over the limit", "newguy@unknown.example"));
+                Assert.Contains("1 Unassigned emails were not added because the unassigned email limit has been reached", Totals());
+                Assert.Empty(Column(h, "SELECT * FROM UnassignedEmails WHERE subject = 'Over the limit'"));
+            }
+        }
+    }
+}
