@@ -34,10 +34,7 @@ namespace OutlookHost
                 Console.Error.WriteLine("usage: mono OutlookHost.exe ITEMFILE");
                 return;
             }
-            // Mono's HttpWebRequest resumes its own awaits on the current synchronization context: with the Windows
-            // Forms one on this thread, a CRM call the add-in makes from it (and waits for) could never finish.
-            System.Threading.SynchronizationContext.SetSynchronizationContext(null);
-            WindowsFormsSynchronizationContext.AutoInstall = false;
+            MonoSafeContext.Install();
             LoadItems(args[0]);
             module = new ZennoRel.AddinModule();
             module.StubStartup(app);

@@ -10,32 +10,11 @@ using ZennoRel.Forms;
 
 namespace ZennoRel.Tests
 {
-    public class AddItemTests : System.IDisposable
+    public class AddItemTests
     {
-        public void Dispose() => WindowsFormsSynchronizationContext.AutoInstall = true;
-
-        // The UI thread's WinForms context; but Mono's HttpWebRequest posts its own completions to the caller's
-        // context, and those go to the pool (as on .NET), or a SOAP call blocking the UI thread waits for ever.
-        private sealed class NetSafeContext : SynchronizationContext
-        {
-            private readonly SynchronizationContext ui = new WindowsFormsSynchronizationContext();
-
-            public override void Post(SendOrPostCallback d, object state)
-            {
-                if (new System.Diagnostics.StackTrace().GetFrames().Any(f => f.GetMethod()?.DeclaringType?.Namespace?.StartsWith("System.Net") == true))
-                    ThreadPool.QueueUserWorkItem(_ => d(state));
-                else
-                    ui.Post(d, state);
-            }
-
-            public override void Send(SendOrPostCallback d, object state) => ui.Send(d, state);
-        }
-
         // Start-up refuses the licence; a licensed start has IsCrmUser and the roles the add path loads.
         private static AddinModule Start(Harness h, bool showAddForm = true)
         {
-            WindowsFormsSynchronizationContext.AutoInstall = false;
-            SynchronizationContext.SetSynchronizationContext(new NetSafeContext());
             h.SaveSettings(edit: s => s.ShowAddForm = showAddForm);
             var module = h.Start();
             module.IsCrmUser = true;

@@ -35,10 +35,7 @@ namespace ZennoRel.Tests
 
         public Harness(bool saml = false)
         {
-            // As in the host: Mono's HttpWebRequest resumes its awaits on the current synchronization
-            // context, so a CRM call waited for on a thread with the Windows Forms one could hang.
-            System.Threading.SynchronizationContext.SetSynchronizationContext(null);
-            WindowsFormsSynchronizationContext.AutoInstall = false;
+            OutlookHost.MonoSafeContext.Install();
             Registry.CurrentUser.DeleteSubKeyTree(RegistryKey, false);
             File.Delete(dbPath);
             var listener = new TcpListener(IPAddress.Loopback, 0);
