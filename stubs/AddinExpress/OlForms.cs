@@ -124,7 +124,8 @@ namespace AddinExpress.OL
         {
             var e = new ADXPostMessageReceivedEventArgs(wParam, lParam);
             Action raise = () => ADXAddinModule.StubInvoke(null, () => ADXPostMessageReceived?.Invoke(this, e));
-            if (IsHandleCreated && !IsDisposed)
+            // Outlook posts to the form's window, created here if the form was never shown.
+            if (!IsDisposed && Handle != IntPtr.Zero)
             {
                 BeginInvoke(raise);
             }
