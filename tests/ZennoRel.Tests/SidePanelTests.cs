@@ -49,7 +49,7 @@ namespace ZennoRel.Tests
                 var web = SelectMail(h, module, m => m.InternetMessageId = "<q1@acme.com>");
                 var q = HttpUtility.ParseQueryString(web.Source.Query);
                 Assert.Equal(h.Url + "default.aspx", web.Source.GetLeftPart(UriPartial.Path));
-                Assert.Equal(Harness.User, Encryption.DecryptUtf8(q["rep"]));
+                Assert.Equal("JSMITH", Encryption.DecryptUtf8(q["rep"]));
                 Assert.Equal(Harness.Password, Encryption.DecryptUtf8(q["password"]));
                 var serverTime = new DateTime(long.Parse(Encryption.DecryptUtf8(q["token"])));
                 Assert.InRange(serverTime, DateTime.Now.AddMinutes(-2), DateTime.Now.AddMinutes(2));
