@@ -200,12 +200,17 @@ namespace Microsoft.Office.Interop.Outlook
             get { return List[Convert.ToInt32(Index) - 1]; }
         }
 
-        /// <summary>A To recipient from "address", "Name &lt;address&gt;" or a contact's name.</summary>
+        /// <summary>A To recipient from "address", "Name &lt;address&gt;" or a contact's name (an appointment's required attendee).</summary>
         public Recipient Add(string Name)
         {
             StubRecipient recipient = new StubRecipient(owner.App, Name);
             List.Add(recipient);
             owner.Saved = false;
+            if (owner is StubAppointmentItem)
+            {
+                // An attendee added to the appointment changes its RequiredAttendees.
+                owner.RaiseItemEvent("PropertyChange", "RequiredAttendees");
+            }
             return recipient;
         }
 
