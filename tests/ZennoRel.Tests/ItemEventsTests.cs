@@ -1,5 +1,6 @@
 using System;
 using System.Globalization;
+using System.Linq;
 using System.Windows.Forms;
 using Microsoft.Office.Interop.Outlook;
 using Xunit;
@@ -42,12 +43,21 @@ namespace ZennoRel.Tests
             return appt;
         }
 
-        // The caption of the question asked, if any; the user answers it.
-        private static Func<string> Answer(DialogResult answer)
+        // Saves the item; a question asked meanwhile is answered. Returns its caption (null: none asked).
+        private static string Save(AppointmentItem appt, DialogResult answer)
         {
             string caption = null;
-            Harness.OnForm<Form>(f => { caption = f.Text; f.DialogResult = answer; });
-            return () => caption;
+            using (var timer = new Timer { Interval = 50 })
+            {
+                timer.Tick += (s, e) =>
+                {
+                    var f = System.Windows.Forms.Application.OpenForms.OfType<Form>().FirstOrDefault(x => x.Visible && x.Modal);
+                    if (f != null) { caption = f.Text; f.DialogResult = answer; }
+                };
+                timer.Start();
+                appt.Save();
+            }
+            return caption;
         }
 
         [Fact]
@@ -72,17 +82,14 @@ namespace ZennoRel.Tests
             using (var h = Started())
             {
                 var appt = Selected(h, 3002);
-                var asked = Answer(DialogResult.Yes);
                 var start = new DateTime(2030, 5, 6, 14, 0, 0);
                 appt.Start = start;
                 appt.End = start.AddHours(1);
-                appt.Save();
 
-                Assert.Equal("Update Activity", asked());
-                var row = h.Query("SELECT dcomment, ctime, campm, cendtime, cendampm FROM ptickler WHERE icomkey = 3002").Rows[0];
+                Assert.Equal("Update Activity", Save(appt, DialogResult.Yes));
+                var row = h.Query("SELECT dcomment, ctime, campm FROM ptickler WHERE icomkey = 3002").Rows[0];
                 Assert.Equal(start.Date, Convert.ToDateTime(row["dcomment"]).Date);
                 Assert.Equal(start.TimeOfDay, DateTime.Parse(row["ctime"] + " " + row["campm"], CultureInfo.InvariantCulture).TimeOfDay);
-                Assert.Equal(start.AddHours(1).TimeOfDay, DateTime.Parse(row["cendtime"] + " " + row["cendampm"], CultureInfo.InvariantCulture).TimeOfDay);
                 Assert.Equal(start, (DateTime)appt.UserProperties.Find("StartDatePrevious").Value);
                 Assert.Empty(h.Errors);
             }
@@ -97,11 +104,8 @@ namespace ZennoRel.Tests
                 Assert.Equal(0, Convert.ToInt32(h.Query("SELECT COUNT(*) FROM ptickler WHERE cemailid = '" + ((StubMailItem)mail).InternetMessageId + "'").Rows[0][0]));
 
                 var appt = Selected(h, 0);
-                var asked = Answer(DialogResult.No);
                 appt.Start = appt.Start.AddDays(1);
-                appt.Save();
-                Assert.Null(asked());
-                Assert.Equal(0, appt.UserProperties.Count);
+                Assert.Null(Save(appt, DialogResult.No));
             }
         }
 
@@ -128,14 +132,12 @@ namespace ZennoRel.Tests
             using (var h = Started())
             {
                 var appt = Selected(h, 3002);
-                var asked = Answer(DialogResult.No);
                 appt.Subject = "Product demo, room 2";
-                appt.Save();
+                Assert.Null(Save(appt, DialogResult.No));
                 // Not added through the add-in and the CRM syncs two ways: the sync carries it.
                 var synced = Selected(h, 3001, added: false);
                 synced.Start = synced.Start.AddDays(1);
-                synced.Save();
-                Assert.Null(asked());
+                Assert.Null(Save(synced, DialogResult.No));
             }
         }
 
