@@ -108,6 +108,8 @@ namespace ZennoRel.Tests
         public void Dispose()
         {
             errorWatch.Dispose();
+            waiting.ForEach(t => t.Dispose());
+            waiting.Clear();
             foreach (Form f in Application.OpenForms.Cast<Form>().ToList())
             {
                 f.Dispose();
@@ -121,6 +123,8 @@ namespace ZennoRel.Tests
         /// Runs <paramref name="act"/> on the first form of type T that opens (modal dialogs included),
         /// as a user would act on it; the returned handle tells whether it was seen.
         /// </summary>
+        private static readonly System.Collections.Generic.List<System.Windows.Forms.Timer> waiting = new System.Collections.Generic.List<System.Windows.Forms.Timer>();
+
         public static Func<bool> OnForm<T>(Action<T> act) where T : Form
         {
             bool seen = false;
@@ -134,6 +138,7 @@ namespace ZennoRel.Tests
                 act(form);
             };
             timer.Start();
+            waiting.Add(timer);
             return () => seen;
         }
 
