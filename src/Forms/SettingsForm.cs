@@ -159,7 +159,7 @@ namespace ZennoRel.Forms
             }
             catch (System.Exception ex)
             {
-                message = "Connection failed: " + ex.Message;
+                message = "Connection failed: " + ParentApplication.FormatErrorMessage(ex.Message);
             }
             finally
             {
@@ -170,9 +170,8 @@ namespace ZennoRel.Forms
         }
 
         /// <summary>
-        /// Saves the form to the registry through Settings, clears the stale-password flag, gives
-        /// the module a fresh API client and checks the licence again. Returns false when the URL
-        /// is refused.
+        /// Saves the form to the registry through Settings, clears the stale-password flag and gives
+        /// the module a fresh API client. Returns false when the URL is refused.
         /// </summary>
         private bool SaveSettings()
         {
@@ -222,8 +221,6 @@ namespace ZennoRel.Forms
                 UseSaml = settings.UseSaml
             };
 
-            // On a SAML site the first call to the CRM signs the user in (AuthenticateWithToken).
-            ParentApplication.CheckIsCrmLicensed();
             return true;
         }
 
@@ -234,6 +231,8 @@ namespace ZennoRel.Forms
             {
                 if (!SaveSettings()) { return; }
 
+                // On a SAML site the first call to the CRM signs the user in (AuthenticateWithToken).
+                ParentApplication.CheckIsCrmLicensed();
                 DialogResult = DialogResult.OK;
                 Close();
             }

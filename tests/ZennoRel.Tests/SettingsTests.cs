@@ -1,0 +1,104 @@
+using System;
+using System.Linq;
+using System.Windows.Forms;
+using AddinExpress.MSO;
+using Microsoft.Win32;
+using Xunit;
+using ZennoRel.Common;
+using ZennoRel.Forms;
+using ZennoRel.Models;
+
+namespace ZennoRel.Tests
+{
+    public class SettingsTests : IDisposable
+    {
+        // Each test is a fresh Outlook process: no SAML session left from another test. As in
+        // examples/OutlookHost, no Windows Forms synchronization context: Mono's HttpWebRequest
+        // resumes on it, so a CRM call made from a click handler now and then never returns.
+        public SettingsTests()
+        {
+            AppGlobal.SessionId = null;
+            AppGlobal.SamlLoginFailed = false;
+            WindowsFormsSynchronizationContext.AutoInstall = false;
+            System.Threading.SynchronizationContext.SetSynchronizationContext(null);
+        }
+
+        public void Dispose()
+        {
+            AppGlobal.SessionId = null;
+            AppGlobal.SamlLoginFailed = false;
+            WindowsFormsSynchronizationContext.AutoInstall = true;
+        }
+
+        private static string Message(Form f) => Harness.Find<Label>(f, "lblMessage").Text;
+
+        private static string Click(Form f, string button)
+        {
+            string shown = null;
+            Harness.OnForm<MessageBoxForm>(m => { shown = Message(m); m.Close(); });
+            Harness.Find<Button>(f, button).PerformClick();
+            return shown;
+        }
+
+        [Fact]
+        public void SettingsShowTestBrowseSyncAndSaveWhatIsReadBack()
+        {
+            using (var h = new Harness())
+            {
+                h.SaveSettings();
+                var module = h.Start();
+                module.IsCrmUser = true;
+                var oldClient = module.apiClient;
+                string contactsId = h.Outlook.Session.GetDefaultFolder(Microsoft.Office.Interop.Outlook.OlDefaultFolders.olFolderContacts).EntryID;
+                Exception failure = null;
+                var shown = Harness.OnForm<SettingsForm>(f => { try {
+                    Assert.Equal("JSMITH", Harness.Find<TextBox>(f, "txtUsername").Text);
+                    Assert.Equal(h.Url, Harness.Find<TextBox>(f, "txtUrl").Text);
+                    Assert.Equal("Connection successful.", Click(f, "btnTestConnection"));
+                    Harness.Find<TextBox>(f, "txtPassword").Text = "wrong";
+                    Assert.Contains("doesn't match your current IxtafenCRM password", Click(f, "btnTestConnection"));
+                    Harness.Find<TextBox>(f, "txtPassword").Text = Harness.Password;
+
+                    Harness.OnForm<BrowseFoldersForm>(b =>
+                    {
+                        var tree = Harness.Find<TreeView>(b, "tvFolders");
+                        tree.Nodes[0].Expand();
+                        tree.SelectedNode = tree.Nodes[0].Nodes.Cast<TreeNode>().First(n => n.Text == "Contacts");
+                        Harness.Find<Button>(b, "btnOK").PerformClick();
+                    });
+                    Harness.Find<Button>(f, "btnBrowseContacts").PerformClick();
+                    Assert.Equal("Contacts", Harness.Find<TextBox>(f, "txtSyncContactsFolder").Text);
+                    Harness.Find<CheckBox>(f, "chkSyncContacts").Checked = true;
+                    Harness.Find<CheckBox>(f, "chkEnableLogging").Checked = true;
+
+                    Harness.Find<Button>(f, "btnSyncNow").PerformClick();
+                    Assert.Equal(contactsId, module.ContactsFolder.EntryID);
+                    Harness.Find<TextBox>(f, "txtUrl").Text = "crm.example.com";
+                    Assert.StartsWith("Please enter a valid IxtafenCRM URL", Click(f, "btnSave"));
+                    Harness.Find<TextBox>(f, "txtUrl").Text = h.Url;
+                    Harness.Find<Button>(f, "btnSave").PerformClick();
+                } catch (Exception ex) { failure = ex; f.Close(); } });
+                Harness.Get<ADXRibbonButton>(module, "adxRibbonButton_MainSettings").PerformClick(null);
+                Assert.True(shown());
+                Assert.Null(failure);
+                Assert.True(Harness.Pump(() => Application.OpenForms.OfType<NotificationForm>().Any()));
+                Assert.Empty(h.Errors);
+
+                var saved = new Settings(Harness.RegistryKey);
+                Assert.Equal(contactsId, saved.SyncContactsEntryId);
+                Assert.True(saved.SyncContacts && saved.EnableLogging);
+                Assert.Equal(Harness.Password, saved.Password);
+                var key = Registry.CurrentUser.OpenSubKey(Harness.RegistryKey);
+                Assert.Equal("", key.GetValue("Password"));
+                Assert.DoesNotContain(Harness.Password, (string)key.GetValue("EncPassword"));
+                Assert.NotSame(oldClient, module.apiClient);
+                Assert.Equal(h.Url, module.apiClient.Url);
+
+                string version = null;
+                Harness.OnForm<AboutForm>(a => { version = Harness.Find<Label>(a, "lblVersion").Text; a.Close(); });
+                Harness.Get<ADXRibbonButton>(module, "adxRibbonButton_MainAbout").PerformClick(null);
+                Assert.Equal("Version " + typeof(AddinModule).Assembly.GetName().Version, version);
+            }
+        }
+    }
+}
