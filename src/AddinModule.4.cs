@@ -593,10 +593,11 @@ namespace ZennoRel
             }
             if (settings.EnableLogging)
             {
-                // The file is created first so that AppendText has a file to add to, and the
-                // handle is closed straight away.
+                // The file (and its folder) is created first so that AppendText has a file to add
+                // to, and the handle is closed straight away.
                 if (!File.Exists(logFileLocation))
                 {
+                    Directory.CreateDirectory(Path.GetDirectoryName(logFileLocation));
                     File.CreateText(logFileLocation).Dispose();
                 }
 

@@ -40,6 +40,26 @@ namespace ZennoRel.Tests
             return shown;
         }
 
+        // Acts on the Settings form the add-in opens with a message (over any other one).
+        private static void OnPrompt(Action<SettingsForm> act)
+        {
+            var timer = new Timer { Interval = 50 };
+            timer.Tick += (s, e) =>
+            {
+                var f = Application.OpenForms.OfType<SettingsForm>().FirstOrDefault(x => x.Visible && x.ErrorMessage != "");
+                if (f == null) return;
+                timer.Stop();
+                act(f);
+            };
+            timer.Start();
+        }
+
+        private static void OpenSettings(AddinModule module, Action<SettingsForm> act)
+        {
+            Harness.OnForm(act);
+            Harness.Get<ADXRibbonButton>(module, "adxRibbonButton_MainSettings").PerformClick(null);
+        }
+
         [Fact]
         public void SettingsShowTestBrowseSyncAndSaveWhatIsReadBack()
         {
@@ -98,6 +118,75 @@ namespace ZennoRel.Tests
                 Harness.OnForm<AboutForm>(a => { version = Harness.Find<Label>(a, "lblVersion").Text; a.Close(); });
                 Harness.Get<ADXRibbonButton>(module, "adxRibbonButton_MainAbout").PerformClick(null);
                 Assert.Equal("Version " + typeof(AddinModule).Assembly.GetName().Version, version);
+            }
+        }
+    
+        [Fact]
+        public void PasswordFaultFlagsThePasswordAndOpensSettingsWhoseSaveClearsIt()
+        {
+            using (var h = new Harness())
+            {
+                string contactsId = h.Outlook.Session.GetDefaultFolder(Microsoft.Office.Interop.Outlook.OlDefaultFolders.olFolderContacts).EntryID;
+                h.SaveSettings(edit: s => { s.SyncContacts = true; s.SyncContactsEntryId = contactsId; });
+                var module = h.Start();
+                module.IsCrmUser = true;
+                string prompt = null;
+                bool flagged = false;
+                OpenSettings(module, f =>
+                {
+                    Harness.Find<TextBox>(f, "txtPassword").Text = "changed";
+                    OnPrompt(p =>
+                    {
+                        prompt = p.ErrorMessage;
+                        flagged = module.settings.MustChangeSavedPassword;
+                        Harness.Find<TextBox>(p, "txtPassword").Text = Harness.Password;
+                        Harness.Find<Button>(p, "btnSave").PerformClick();
+                    });
+                    Harness.Find<Button>(f, "btnSyncNow").PerformClick();
+                    f.Close();
+                });
+                Assert.StartsWith("Invalid Username or Password.", prompt);
+                Assert.True(flagged);
+                var saved = new Settings(Harness.RegistryKey);
+                Assert.False(saved.MustChangeSavedPassword);
+                Assert.Equal(Harness.Password, saved.Password);
+                Assert.Empty(h.Errors);
+            }
+        }
+
+        [Fact]
+        public void StartupFaultsShowTheirFriendlyMessages()
+        {
+            using (var h = new Harness())
+            {
+                h.SaveSettings(user: "blocked");
+                string prompt = null;
+                OnPrompt(p => { prompt = p.ErrorMessage; p.Close(); });
+                var module = h.Start();
+                Assert.StartsWith("Your IxtafenCRM account has been blocked.", prompt);
+                Assert.True(module.settings.MustChangeSavedPassword);
+                Assert.Empty(h.Errors);
+            }
+            using (var h = new Harness())
+            {
+                h.SaveSettings(user: "nobody");
+                h.Start();
+                Assert.Equal(new[] { "Invalid username." }, h.Errors);
+            }
+        }
+
+        [Fact]
+        public void WithLoggingOnAnErrorIsWrittenToTheLogFile()
+        {
+            using (var h = new Harness())
+            {
+                h.SaveSettings(edit: s => { s.EnableLogging = true; s.SyncContacts = true; s.SyncContactsEntryId = "deleted folder"; });
+                var module = h.Start();
+                module.IsCrmUser = true;
+                System.IO.File.Delete(module.logFileLocation);
+                OpenSettings(module, f => { Harness.Find<Button>(f, "btnSyncNow").PerformClick(); f.Close(); });
+                Assert.Equal(new[] { "The operation failed. An object could not be found." }, h.Errors);
+                Assert.Contains("An object could not be found", System.IO.File.ReadAllText(module.logFileLocation));
             }
         }
     }
