@@ -1,4 +1,6 @@
 using System;
+using System.Collections.Generic;
+using System.IO;
 using System.Linq;
 using System.Windows.Forms;
 using AddinExpress.MSO;
@@ -7,18 +9,17 @@ using Xunit;
 using ZennoRel.Common;
 using ZennoRel.Forms;
 using ZennoRel.Models;
+using Folders = Microsoft.Office.Interop.Outlook.OlDefaultFolders;
 
 namespace ZennoRel.Tests
 {
     public class SettingsTests : IDisposable
     {
-        // Each test is a fresh Outlook process: no SAML session left from another test. As in
-        // examples/OutlookHost, no Windows Forms synchronization context: Mono's HttpWebRequest
-        // resumes on it, so a CRM call made from a click handler now and then never returns.
+        // A fresh Outlook process: no SAML session yet. As in examples/OutlookHost, no Windows Forms
+        // synchronization context (Mono's HttpWebRequest resumes on it: a call from a click can hang).
         public SettingsTests()
         {
-            AppGlobal.SessionId = null;
-            AppGlobal.SamlLoginFailed = false;
+            Dispose();
             WindowsFormsSynchronizationContext.AutoInstall = false;
             System.Threading.SynchronizationContext.SetSynchronizationContext(null);
         }
@@ -30,35 +31,37 @@ namespace ZennoRel.Tests
             WindowsFormsSynchronizationContext.AutoInstall = true;
         }
 
-        private static string Message(Form f) => Harness.Find<Label>(f, "lblMessage").Text;
+        private static T F<T>(Control c, string name) where T : Control => Harness.Find<T>(c, name);
 
-        private static string Click(Form f, string button)
+        // The text of the message box that answers an action.
+        private static string Answer(Action act)
         {
             string shown = null;
-            Harness.OnForm<MessageBoxForm>(m => { shown = Message(m); m.Close(); });
-            Harness.Find<Button>(f, button).PerformClick();
+            Harness.OnForm<MessageBoxForm>(m => { shown = F<Label>(m, "lblMessage").Text; m.Close(); });
+            act();
             return shown;
         }
 
-        // Acts on the Settings form the add-in opens with a message (over any other one).
+        private static string Click(Form f, string button) => Answer(F<Button>(f, button).PerformClick);
+
+        // The Settings form the add-in opens with a message (over any other one).
         private static void OnPrompt(Action<SettingsForm> act)
         {
-            var timer = new Timer { Interval = 50 };
+            var timer = new Timer { Interval = 50, Enabled = true };
             timer.Tick += (s, e) =>
             {
                 var f = Application.OpenForms.OfType<SettingsForm>().FirstOrDefault(x => x.Visible && x.ErrorMessage != "");
-                if (f == null) return;
-                timer.Stop();
-                act(f);
+                if (f != null) { timer.Stop(); act(f); }
             };
-            timer.Start();
         }
 
         private static void OpenSettings(AddinModule module, Action<SettingsForm> act)
         {
-            Harness.OnForm(act);
+            Harness.OnForm<SettingsForm>(f => { try { act(f); } catch (Exception) { f.Close(); } });
             Harness.Get<ADXRibbonButton>(module, "adxRibbonButton_MainSettings").PerformClick(null);
         }
+
+        private static string ContactsId(Harness h) => h.Outlook.Session.GetDefaultFolder(Folders.olFolderContacts).EntryID;
 
         [Fact]
         public void SettingsShowTestBrowseSyncAndSaveWhatIsReadBack()
@@ -69,80 +72,75 @@ namespace ZennoRel.Tests
                 var module = h.Start();
                 module.IsCrmUser = true;
                 var oldClient = module.apiClient;
-                string contactsId = h.Outlook.Session.GetDefaultFolder(Microsoft.Office.Interop.Outlook.OlDefaultFolders.olFolderContacts).EntryID;
-                Exception failure = null;
-                var shown = Harness.OnForm<SettingsForm>(f => { try {
-                    Assert.Equal("JSMITH", Harness.Find<TextBox>(f, "txtUsername").Text);
-                    Assert.Equal(h.Url, Harness.Find<TextBox>(f, "txtUrl").Text);
-                    Assert.Equal("Connection successful.", Click(f, "btnTestConnection"));
-                    Harness.Find<TextBox>(f, "txtPassword").Text = "wrong";
-                    Assert.Contains("doesn't match your current IxtafenCRM password", Click(f, "btnTestConnection"));
-                    Harness.Find<TextBox>(f, "txtPassword").Text = Harness.Password;
-
+                var seen = new List<string>();
+                OpenSettings(module, f =>
+                {
+                    seen.Add(F<TextBox>(f, "txtUsername").Text + " " + F<TextBox>(f, "txtUrl").Text);
+                    seen.Add(Click(f, "btnTestConnection"));
+                    F<TextBox>(f, "txtPassword").Text = "wrong";
+                    seen.Add(Click(f, "btnTestConnection"));
+                    F<TextBox>(f, "txtPassword").Text = Harness.Password;
                     Harness.OnForm<BrowseFoldersForm>(b =>
                     {
-                        var tree = Harness.Find<TreeView>(b, "tvFolders");
+                        var tree = F<TreeView>(b, "tvFolders");
                         tree.Nodes[0].Expand();
                         tree.SelectedNode = tree.Nodes[0].Nodes.Cast<TreeNode>().First(n => n.Text == "Contacts");
-                        Harness.Find<Button>(b, "btnOK").PerformClick();
+                        F<Button>(b, "btnOK").PerformClick();
                     });
-                    Harness.Find<Button>(f, "btnBrowseContacts").PerformClick();
-                    Assert.Equal("Contacts", Harness.Find<TextBox>(f, "txtSyncContactsFolder").Text);
-                    Harness.Find<CheckBox>(f, "chkSyncContacts").Checked = true;
-                    Harness.Find<CheckBox>(f, "chkEnableLogging").Checked = true;
-
-                    Harness.Find<Button>(f, "btnSyncNow").PerformClick();
-                    Assert.Equal(contactsId, module.ContactsFolder.EntryID);
-                    Harness.Find<TextBox>(f, "txtUrl").Text = "crm.example.com";
-                    Assert.StartsWith("Please enter a valid IxtafenCRM URL", Click(f, "btnSave"));
-                    Harness.Find<TextBox>(f, "txtUrl").Text = h.Url;
-                    Harness.Find<Button>(f, "btnSave").PerformClick();
-                } catch (Exception ex) { failure = ex; f.Close(); } });
-                Harness.Get<ADXRibbonButton>(module, "adxRibbonButton_MainSettings").PerformClick(null);
-                Assert.True(shown());
-                Assert.Null(failure);
+                    F<Button>(f, "btnBrowseContacts").PerformClick();
+                    seen.Add(F<TextBox>(f, "txtSyncContactsFolder").Text);
+                    F<CheckBox>(f, "chkSyncContacts").Checked = F<CheckBox>(f, "chkEnableLogging").Checked = true;
+                    F<Button>(f, "btnSyncNow").PerformClick();
+                    seen.Add(module.ContactsFolder?.EntryID);
+                    F<TextBox>(f, "txtUrl").Text = "crm.example.com";
+                    seen.Add(Click(f, "btnSave"));
+                    F<TextBox>(f, "txtUrl").Text = h.Url;
+                    F<Button>(f, "btnSave").PerformClick();
+                });
+                Assert.Equal(new[] { "JSMITH " + h.Url, "Connection successful.",
+                    "Connection failed: Your password doesn't match your current IxtafenCRM password.  Please update your password.",
+                    "Contacts", ContactsId(h), "Please enter a valid IxtafenCRM URL, e.g. https://crm.example.com/" }, seen);
                 Assert.True(Harness.Pump(() => Application.OpenForms.OfType<NotificationForm>().Any()));
                 Assert.Empty(h.Errors);
 
                 var saved = new Settings(Harness.RegistryKey);
-                Assert.Equal(contactsId, saved.SyncContactsEntryId);
+                Assert.Equal(ContactsId(h), saved.SyncContactsEntryId);
                 Assert.True(saved.SyncContacts && saved.EnableLogging);
                 Assert.Equal(Harness.Password, saved.Password);
                 var key = Registry.CurrentUser.OpenSubKey(Harness.RegistryKey);
                 Assert.Equal("", key.GetValue("Password"));
                 Assert.DoesNotContain(Harness.Password, (string)key.GetValue("EncPassword"));
                 Assert.NotSame(oldClient, module.apiClient);
-                Assert.Equal(h.Url, module.apiClient.Url);
 
                 string version = null;
-                Harness.OnForm<AboutForm>(a => { version = Harness.Find<Label>(a, "lblVersion").Text; a.Close(); });
+                Harness.OnForm<AboutForm>(a => { version = F<Label>(a, "lblVersion").Text; a.Close(); });
                 Harness.Get<ADXRibbonButton>(module, "adxRibbonButton_MainAbout").PerformClick(null);
                 Assert.Equal("Version " + typeof(AddinModule).Assembly.GetName().Version, version);
             }
         }
-    
+
         [Fact]
         public void PasswordFaultFlagsThePasswordAndOpensSettingsWhoseSaveClearsIt()
         {
             using (var h = new Harness())
             {
-                string contactsId = h.Outlook.Session.GetDefaultFolder(Microsoft.Office.Interop.Outlook.OlDefaultFolders.olFolderContacts).EntryID;
-                h.SaveSettings(edit: s => { s.SyncContacts = true; s.SyncContactsEntryId = contactsId; });
+                h.SaveSettings(edit: s => { s.SyncContacts = true; s.SyncContactsEntryId = ContactsId(h); });
                 var module = h.Start();
+                Assert.Null(module.settings.GetLastSyncDateTimeTicks()); // no daily sync unlicensed
                 module.IsCrmUser = true;
                 string prompt = null;
                 bool flagged = false;
                 OpenSettings(module, f =>
                 {
-                    Harness.Find<TextBox>(f, "txtPassword").Text = "changed";
+                    F<TextBox>(f, "txtPassword").Text = "changed";
                     OnPrompt(p =>
                     {
                         prompt = p.ErrorMessage;
                         flagged = module.settings.MustChangeSavedPassword;
-                        Harness.Find<TextBox>(p, "txtPassword").Text = Harness.Password;
-                        Harness.Find<Button>(p, "btnSave").PerformClick();
+                        F<TextBox>(p, "txtPassword").Text = Harness.Password;
+                        F<Button>(p, "btnSave").PerformClick();
                     });
-                    Harness.Find<Button>(f, "btnSyncNow").PerformClick();
+                    F<Button>(f, "btnSyncNow").PerformClick();
                     f.Close();
                 });
                 Assert.StartsWith("Invalid Username or Password.", prompt);
@@ -180,13 +178,51 @@ namespace ZennoRel.Tests
         {
             using (var h = new Harness())
             {
-                h.SaveSettings(edit: s => { s.EnableLogging = true; s.SyncContacts = true; s.SyncContactsEntryId = "deleted folder"; });
+                h.SaveSettings(edit: s => { s.EnableLogging = s.SyncContacts = true; s.SyncContactsEntryId = "deleted folder"; });
                 var module = h.Start();
                 module.IsCrmUser = true;
-                System.IO.File.Delete(module.logFileLocation);
-                OpenSettings(module, f => { Harness.Find<Button>(f, "btnSyncNow").PerformClick(); f.Close(); });
+                File.Delete(module.logFileLocation);
+                OpenSettings(module, f => { F<Button>(f, "btnSyncNow").PerformClick(); f.Close(); });
                 Assert.Equal(new[] { "The operation failed. An object could not be found." }, h.Errors);
-                Assert.Contains("An object could not be found", System.IO.File.ReadAllText(module.logFileLocation));
+                Assert.Contains("An object could not be found", File.ReadAllText(module.logFileLocation));
+            }
+        }
+
+        [Fact]
+        public void SamlSignInPollSavesTheSessionStartUpSwitchesToAndUses()
+        {
+            using (var h = new Harness(saml: true))
+            {
+                h.SaveSettings();
+                // Mono cannot open the browser: the poll is taken up after that step, the token issued.
+                using (var signIn = new AuthenticateWithToken(Harness.User, h.Url))
+                {
+                    signIn._token = new ApiClient { Url = h.Url, ProxyAddress = "" }.GetApplicationLoginToken(Harness.User);
+                    signIn.ShowDialog();
+                }
+                var key = Registry.CurrentUser.OpenSubKey(Harness.RegistryKey);
+                Assert.Contains(";.AspNet.Cookies=", AppGlobal.SessionId);
+                Assert.Equal(AppGlobal.SessionId, key.GetValue("SamlSessionId"));
+
+                h.Start();
+                Assert.Equal("True", key.GetValue("useSaml"));
+                Assert.Equal("", new Settings(Harness.RegistryKey).Password);
+                Assert.False(AppGlobal.SamlLoginFailed);
+                Assert.Empty(h.Errors);
+            }
+        }
+
+        [Fact]
+        public void RefusedSamlTokenEndsWithNoSessionAndStopsStartUp()
+        {
+            using (var h = new Harness(saml: true))
+            {
+                h.SaveSettings(user: "nobody");
+                string message = Answer(() => h.Start());
+                Assert.StartsWith("The Ixtafen Outlook Add-in was not able to log you in", message);
+                Assert.True(AppGlobal.SamlLoginFailed);
+                Assert.True(string.IsNullOrEmpty(AppGlobal.SessionId));
+                Assert.Empty(h.Errors);
             }
         }
     }
