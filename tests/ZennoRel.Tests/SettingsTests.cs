@@ -15,20 +15,16 @@ namespace ZennoRel.Tests
 {
     public class SettingsTests : IDisposable
     {
-        // A fresh Outlook process: no SAML session yet. As in examples/OutlookHost, no Windows Forms
-        // synchronization context (Mono's HttpWebRequest resumes on it: a call from a click can hang).
+        // A fresh Outlook process: no SAML session yet.
         public SettingsTests()
         {
             Dispose();
-            WindowsFormsSynchronizationContext.AutoInstall = false;
-            System.Threading.SynchronizationContext.SetSynchronizationContext(null);
         }
 
         public void Dispose()
         {
             AppGlobal.SessionId = null;
             AppGlobal.SamlLoginFailed = false;
-            WindowsFormsSynchronizationContext.AutoInstall = true;
         }
 
         private static T F<T>(Control c, string name) where T : Control => Harness.Find<T>(c, name);
