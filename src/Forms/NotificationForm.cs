@@ -42,6 +42,13 @@ namespace ZennoRel.Forms
             InitializeComponent();
         }
 
+        // Mono's Form.Show(owner) throws for an owner that is not one of its own windows (Outlook's).
+        public new void Show(IWin32Window owner)
+        {
+            Owner = Control.FromHandle(owner.Handle)?.TopLevelControl as Form;
+            Show();
+        }
+
         private void NotificationForm_Shown(object sender, EventArgs e)
         {
             Rectangle area = Screen.PrimaryScreen.WorkingArea;

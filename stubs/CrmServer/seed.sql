@@ -171,6 +171,11 @@ INSERT INTO OutlookAddInJobs (JobGuid, DetailFormKey, Subject, Body, ContactXml,
     '<contacts><contact><pcontact.iconkey>2001</pcontact.iconkey><pcontact.cfirst>Alice</pcontact.cfirst><pcontact.clast>Anderson</pcontact.clast><pcontact.ccemail>alice@acme.example</pcontact.ccemail></contact><contact><pcontact.iconkey>2003</pcontact.iconkey><pcontact.cfirst>Carol</pcontact.cfirst><pcontact.clast>Clark</pcontact.clast><pcontact.ccemail>carol@globex.example</pcontact.ccemail><AdditionalContactsEmails>dave@globex.example</AdditionalContactsEmails><AttachmentKeys>4002</AttachmentKeys></contact></contacts>',
     '', 'manager@example.com', 'archive@example.com', 1, '4001', 1, 'jsmith@example.com',
     'Confidential for {pcontact.cfirst}', 'Helvetica', 36, 30, '#FF0000', 0, 0, 0, 1, 1, 'Newsletter', datetime('now', 'localtime'));
+-- EmailTemplateRun without activities or tracking: Erin's document keys end in ";", which fails her e-mail.
+INSERT INTO OutlookAddInJobs (JobGuid, Subject, Body, ContactXml, Cc, Bcc, Importance, AttachmentKeys, FromEmailAddress) VALUES
+    ('10000000-0000-0000-0000-000000000007', 'Hello {pcontact.cfirst}', '<p>Hello {pcontact.cfirst}</p>',
+    '<contacts><contact><pcontact.iconkey>2004</pcontact.iconkey><pcontact.cfirst>Dave</pcontact.cfirst><pcontact.clast>Davis</pcontact.clast><pcontact.ccemail>dave@globex.example</pcontact.ccemail></contact><contact><pcontact.iconkey>2005</pcontact.iconkey><pcontact.cfirst>Erin</pcontact.cfirst><pcontact.clast>Evans</pcontact.clast><pcontact.ccemail>erin@initech.example</pcontact.ccemail><AttachmentKeys>4002;</AttachmentKeys></contact></contacts>',
+    '', '', 0, '', 'jsmith@example.com');
 -- OpenInOutlook: one e-mail to open, with the PDF attached.
 INSERT INTO OutlookAddInJobs (JobGuid, Subject, Body, "To", Cc, Bcc, Importance, AttachmentKeys, FromEmailAddress) VALUES
     ('10000000-0000-0000-0000-000000000002', 'Proposal for Acme', '<p>Dear Alice,</p><p>Please find our proposal attached.</p>', 'alice@acme.example', 'bob@acme.example', '', 0, '4001', 'jsmith@example.com');
