@@ -48,9 +48,18 @@ namespace ZennoRel.Tests
             {
                 var module = StartLicensed(h);
                 var matched = Received(h, "alice@acme.example", "Order 42", "<order-42@acme.example>");
+                var file = System.IO.Path.Combine(System.IO.Path.GetTempPath(), "order42.txt");
+                System.IO.File.WriteAllText(file, "order");
+                matched.Attachments.Add(file);
                 var already = Received(h, "alice@acme.example", "Invoice question", "<seed-invoice-1@acme.example>");
                 var stranger = Received(h, "someone@nowhere.example", "Cold call", "<cold@nowhere.example>");
+                var documents = Harness.OnForm<ItemAttachmentsForm>(f =>
+                {
+                    Harness.Find<DataGridView>(f, "dgItems").Rows.Cast<DataGridViewRow>().Single().Cells["documentType"].Value = "Contract";
+                    Harness.Find<Button>(f, "btnAdd").PerformClick();
+                });
                 Click(h, module, "HomeEmailRibbonButton", matched, already, stranger);
+                Assert.True(documents());
                 Assert.True(Harness.Pump(() => Application.OpenForms.OfType<NotificationForm>().Any()));
 
                 var totals = Text(Application.OpenForms.OfType<NotificationForm>().Single(), "lblMessage");
@@ -62,7 +71,72 @@ namespace ZennoRel.Tests
                 Assert.Equal(1, h.Query("SELECT * FROM ptickler WHERE cemailid = '<seed-invoice-1@acme.example>'").Rows.Count);
                 Assert.Equal(1, h.Query("SELECT * FROM UnassignedEmails WHERE cEmailId = '<cold@nowhere.example>'").Rows.Count);
                 Assert.Equal(System.Convert.ToDouble(added.Rows[0]["icomkey"]), (double)matched.UserProperties.Find("icomkey").Value);
+                Assert.Equal("Contract:Order 42:order42.txt", h.Query("SELECT cdoctype || ':' || cdesc || ':' || mdocpath FROM pticklerdocs l JOIN pdoc d ON d.idockey = l.idockey JOIN pdocemb e ON e.idockey = d.idockey WHERE icomkey = " + added.Rows[0]["icomkey"]).Rows[0][0]);
                 Assert.Empty(h.Errors);
+            }
+        }
+
+        [Fact]
+        public void AlreadyAddedMailOpensItsCrmPageOrIsAddedAgain()
+        {
+            using (var h = new Harness())
+            {
+                var module = StartLicensed(h, showAddForm: false);
+                var mail = Received(h, "alice@acme.example", "Invoice question", "<seed-invoice-1@acme.example>");
+
+                var viewed = Harness.OnForm<AlreadyAddedForm>(f => Harness.Find<Button>(f, "btnViewDetails").PerformClick());
+                Click(h, module, "IxtafenRibbonButton", mail);
+                Assert.True(viewed());
+                // Mono cannot start the browser (PLAN.md); the address handed to it is the activity's CRM page.
+                Assert.StartsWith(h.Url + "default.aspx?rep=", module.browserProcess.StartInfo.FileName);
+                Assert.EndsWith("&deeplinkurl=ps_activities%2fdetailactivity.aspx%3fkey%3d3005%26direct%3dyes", module.browserProcess.StartInfo.FileName);
+                Assert.Equal(1, h.Query("SELECT * FROM ptickler WHERE cemailid = '<seed-invoice-1@acme.example>'").Rows.Count);
+                Assert.Single(h.Errors); // the browser start itself
+                h.Errors.Clear();
+
+                var again = Harness.OnForm<AlreadyAddedForm>(f => Harness.Find<Button>(f, "btnAdd").PerformClick());
+                Click(h, module, "IxtafenRibbonButton", mail);
+                Assert.True(again());
+                Assert.True(Harness.Pump(() => Application.OpenForms.OfType<NotificationForm>().Any()));
+                Assert.Contains("1 emails added successfully", Text(Application.OpenForms.OfType<NotificationForm>().Single(), "lblMessage"));
+                Assert.Equal(2, h.Query("SELECT * FROM ptickler WHERE cemailid = '<seed-invoice-1@acme.example>'").Rows.Count);
+                Assert.Empty(h.Errors);
+            }
+        }
+
+        [Fact]
+        public void OutlookContactIsAddedUnderTheChosenBusinessWithItsAddress()
+        {
+            using (var h = new Harness())
+            {
+                var module = StartLicensed(h);
+                var contact = h.Add<ContactItem>(OlDefaultFolders.olFolderContacts, c =>
+                {
+                    c.FirstName = "Frank";
+                    c.LastName = "Foster";
+                    c.CompanyName = "Globex";
+                    c.Email1Address = "frank@globex.example";
+                    c.BusinessAddressStreet = "20 Market Road\nFloor 3";
+                    c.BusinessAddressCity = "Chicago";
+                    c.BusinessAddressCountry = "United States";
+                });
+                var created = Harness.OnForm<CreateContactForm>(f =>
+                {
+                    var grid = Harness.Find<DataGridView>(f, "dgBusinesses");
+                    Harness.Pump(() => grid.Rows.Count > 0);
+                    grid.Rows[0].Selected = true;
+                    Harness.Find<Button>(f, "btnCreate").PerformClick();
+                });
+                Click(h, module, "HomeContactRibbonButton", contact);
+                Assert.True(created());
+                Assert.Empty(h.Errors);
+
+                var row = h.Query("SELECT iconkey, ibuskey, cfirst, clast FROM pcontact WHERE ccEmail = 'frank@globex.example'").Rows.Cast<System.Data.DataRow>().Single();
+                Assert.Equal("1002 Frank Foster", row["ibuskey"] + " " + row["cfirst"] + " " + row["clast"]);
+                Assert.Equal(new object[] { "20 Market Road", "Floor 3", "Chicago", "United States" },
+                    h.Query("SELECT Caddress1, Caddress2, Ccity, cCountry FROM paddress WHERE ibusconkey = " + row["iconkey"]).Rows.Cast<System.Data.DataRow>().Single().ItemArray);
+                Assert.True((bool)contact.UserProperties.Find("AddedToIxtafen").Value);
+                Assert.Equal(System.Convert.ToDouble(row["iconkey"]), (double)contact.UserProperties.Find("iconkey").Value);
             }
         }
     }
