@@ -139,5 +139,37 @@ namespace ZennoRel.Tests
                 Assert.Equal(System.Convert.ToDouble(row["iconkey"]), (double)contact.UserProperties.Find("iconkey").Value);
             }
         }
+
+        [Fact]
+        public void SelectionsOverTheBulkLimitOrWithUnsentMailOrContactsAddNothing()
+        {
+            using (var h = new Harness())
+            {
+                h.Query("UPDATE SystemConfiguration SET Value = '2' WHERE Name = 'OutlookAddinBulkLimit'");
+                var module = StartLicensed(h);
+                var a = Received(h, "alice@acme.example", "One");
+                var b = Received(h, "bob@acme.example", "Two");
+                var draft = h.Add<MailItem>(OlDefaultFolders.olFolderDrafts, m => { m.Subject = "Draft"; m.To = "carol@globex.example"; });
+                var contact = h.Add<ContactItem>(OlDefaultFolders.olFolderContacts, c => c.Email1Address = "zed@newco.example");
+                foreach (var (selection, message) in new[]
+                {
+                    (new object[] { a, b, draft }, "The bulk limit for adding items to Ixtafen is 2."),
+                    (new object[] { a, draft }, "Please send email items before attempting to add them to IxtafenCRM."),
+                    (new object[] { a, contact }, "Please add contact items one at a time."),
+                })
+                {
+                    string shown = null;
+                    var refused = Harness.OnForm<MessageBoxForm>(f => { shown = Text(f, "lblMessage"); f.Close(); });
+                    Click(h, module, "HomeEmailRibbonButton", selection);
+                    Assert.True(refused());
+                    Assert.StartsWith(message, shown);
+                }
+                Harness.Pump(() => false, 1000);
+                Assert.Empty(h.Query("SELECT * FROM ptickler WHERE icomkey > 3007").Rows.Cast<object>());
+                Assert.Equal(1, h.Query("SELECT * FROM UnassignedEmails").Rows.Count);
+                Assert.Null(a.UserProperties.Find("AddedToIxtafen"));
+                Assert.Empty(h.Errors);
+            }
+        }
     }
 }
