@@ -24,7 +24,7 @@ namespace ZennoRel.Forms
                 if (text.TrimStart().StartsWith("<"))
                 {
                     var lines = text.Split(new[] { "</div></div>" }, StringSplitOptions.RemoveEmptyEntries)
-                        .Select(s => HttpUtility.HtmlDecode(Utilities.StripOffHtml(s)).Trim())
+                        .Select(s => HttpUtility.HtmlDecode(Utilities.StripOffHtml(s)).Replace("\r\n", " ").Trim())
                         .Where(s => s.Length > 0);
                     text = string.Join(Environment.NewLine, lines);
                 }

@@ -63,7 +63,7 @@ namespace ZennoRel.Tests
                 Assert.True(Harness.Pump(() => Application.OpenForms.OfType<NotificationForm>().Any()));
 
                 var totals = Text(Application.OpenForms.OfType<NotificationForm>().Single(), "lblMessage");
-                Assert.Contains("1 emails added successfully", totals);
+                Assert.Contains("\u2605 1 emails added successfully", totals);
                 Assert.Contains("1 Emails were not added", totals);
                 Assert.Contains("1 emails did not match a contact", totals);
                 var added = h.Query("SELECT icomkey, iconkey FROM ptickler WHERE cemailid = '<order-42@acme.example>'");
