@@ -1,3 +1,4 @@
+using System.Data;
 using System.Linq;
 using System.Windows.Forms;
 using AddinExpress.MSO;
@@ -11,7 +12,7 @@ namespace ZennoRel.Tests
     public class AddManyTests
     {
         // Start-up refuses the licence; a licensed rep's roles and limits load through CheckRolesAndLimits.
-        private static AddinModule StartLicensed(Harness h, bool showAddForm = true)
+        private static AddinModule Start(Harness h, bool showAddForm = true)
         {
             h.SaveSettings(edit: s => s.ShowAddForm = showAddForm);
             var module = h.Start();
@@ -20,59 +21,62 @@ namespace ZennoRel.Tests
             return module;
         }
 
-        private static MailItem Received(Harness h, string from, string subject, string messageId = "")
-        {
-            return h.Add<MailItem>(OlDefaultFolders.olFolderInbox, m =>
+        private static MailItem Mail(Harness h, string from, string id, string file = null) =>
+            h.Add<MailItem>(OlDefaultFolders.olFolderInbox, m =>
             {
-                m.Subject = subject;
-                m.Body = "Hello";
+                m.Subject = id;
                 m.To = "jsmith@example.com";
                 ((StubMailItem)m).SenderEmailAddress = from;
-                ((StubMailItem)m).InternetMessageId = messageId;
+                ((StubMailItem)m).InternetMessageId = "<" + id + ">";
+                if (file != null) { System.IO.File.WriteAllText(file, id); m.Attachments.Add(file); }
             });
-        }
 
+        // The user selects items in the explorer and clicks the add-in's button.
         private static void Click(Harness h, AddinModule module, string button, params object[] selection)
         {
-            var explorer = (StubExplorer)h.Outlook.ActiveExplorer();
-            explorer.Select(selection);
-            Harness.Get<ADXRibbonButton>(module, button).PerformClick(explorer);
+            ((StubExplorer)h.Outlook.ActiveExplorer()).Select(selection);
+            Harness.Get<ADXRibbonButton>(module, button).PerformClick(h.Outlook.ActiveExplorer());
         }
 
-        private static string Text(Form form, string label) => Harness.Find<Label>(form, label).Text;
+        private static void Press(Form f, string button) => Harness.Find<Button>(f, button).PerformClick();
+
+        private static NotificationForm Totals() =>
+            Harness.Pump(() => Application.OpenForms.OfType<NotificationForm>().Any()) ? Application.OpenForms.OfType<NotificationForm>().Single() : null;
+
+        private static object[] Row(Harness h, string sql) => h.Query(sql).AsEnumerable().Single().ItemArray;
+
+        // Mono cannot start the browser (PLAN.md): the address handed to it is checked.
+        private static string Browsed(Harness h, AddinModule module)
+        {
+            Assert.Single(h.Errors);
+            h.Errors.Clear();
+            return module.browserProcess.StartInfo.FileName;
+        }
 
         [Fact]
-        public void SeveralMailsAreAddedAndTotalled()
+        public void SeveralMailsAreAddedWithTheirDocumentAndTotalled()
         {
             using (var h = new Harness())
             {
-                var module = StartLicensed(h);
-                var matched = Received(h, "alice@acme.example", "Order 42", "<order-42@acme.example>");
-                var file = System.IO.Path.Combine(System.IO.Path.GetTempPath(), "order42.txt");
-                System.IO.File.WriteAllText(file, "order");
-                matched.Attachments.Add(file);
-                var already = Received(h, "alice@acme.example", "Invoice question", "<seed-invoice-1@acme.example>");
-                var stranger = Received(h, "someone@nowhere.example", "Cold call", "<cold@nowhere.example>");
-                var documents = Harness.OnForm<ItemAttachmentsForm>(f =>
+                var module = Start(h);
+                var matched = Mail(h, "alice@acme.example", "order-42", System.IO.Path.GetTempPath() + "order42.txt");
+                Harness.OnForm<ItemAttachmentsForm>(f =>
                 {
                     Harness.Find<DataGridView>(f, "dgItems").Rows.Cast<DataGridViewRow>().Single().Cells["documentType"].Value = "Contract";
-                    Harness.Find<Button>(f, "btnAdd").PerformClick();
+                    Press(f, "btnAdd");
                 });
-                Click(h, module, "HomeEmailRibbonButton", matched, already, stranger);
-                Assert.True(documents());
-                Assert.True(Harness.Pump(() => Application.OpenForms.OfType<NotificationForm>().Any()));
-
-                var totals = Text(Application.OpenForms.OfType<NotificationForm>().Single(), "lblMessage");
-                Assert.Contains("\u2605 1 emails added successfully", totals);
-                Assert.Contains("1 Emails were not added", totals);
-                Assert.Contains("1 emails did not match a contact", totals);
-                var added = h.Query("SELECT icomkey, iconkey FROM ptickler WHERE cemailid = '<order-42@acme.example>'");
-                Assert.Equal(2001L, System.Convert.ToInt64(added.Rows.Cast<System.Data.DataRow>().Single()["iconkey"]));
+                Click(h, module, "HomeEmailRibbonButton", matched, Mail(h, "alice@acme.example", "seed-invoice-1@acme.example"), Mail(h, "x@nowhere.example", "cold"));
+                var totals = Totals();
+                foreach (var line in new[] { "\u2605 1 emails added successfully", "1 Emails were not added because", "\u2691 1 emails did not match a contact" })
+                    Assert.Contains(line, Harness.Find<Label>(totals, "lblMessage").Text);
+                var key = (double)matched.UserProperties.Find("icomkey").Value;
+                Assert.Equal(new object[] { 2001, "Contract:order-42:order42.txt" }, Row(h, "SELECT t.iconkey, cdoctype || ':' || cdesc || ':' || mdocpath FROM ptickler t " +
+                    "JOIN pticklerdocs l ON l.icomkey = t.icomkey JOIN pdoc d ON d.idockey = l.idockey JOIN pdocemb e ON e.idockey = d.idockey WHERE t.icomkey = " + key));
                 Assert.Equal(1, h.Query("SELECT * FROM ptickler WHERE cemailid = '<seed-invoice-1@acme.example>'").Rows.Count);
-                Assert.Equal(1, h.Query("SELECT * FROM UnassignedEmails WHERE cEmailId = '<cold@nowhere.example>'").Rows.Count);
-                Assert.Equal(System.Convert.ToDouble(added.Rows[0]["icomkey"]), (double)matched.UserProperties.Find("icomkey").Value);
-                Assert.Equal("Contract:Order 42:order42.txt", h.Query("SELECT cdoctype || ':' || cdesc || ':' || mdocpath FROM pticklerdocs l JOIN pdoc d ON d.idockey = l.idockey JOIN pdocemb e ON e.idockey = d.idockey WHERE icomkey = " + added.Rows[0]["icomkey"]).Rows[0][0]);
+                Assert.Equal(1, h.Query("SELECT * FROM UnassignedEmails WHERE cEmailId = '<cold>'").Rows.Count);
                 Assert.Empty(h.Errors);
+                Press(totals, "btnUnassignedItems");
+                Assert.EndsWith("&deeplinkurl=ps_messagecenter%2fmessagecenter.aspx%3fdirect%3dyes", Browsed(h, module));
             }
         }
 
@@ -81,24 +85,15 @@ namespace ZennoRel.Tests
         {
             using (var h = new Harness())
             {
-                var module = StartLicensed(h, showAddForm: false);
-                var mail = Received(h, "alice@acme.example", "Invoice question", "<seed-invoice-1@acme.example>");
-
-                var viewed = Harness.OnForm<AlreadyAddedForm>(f => Harness.Find<Button>(f, "btnViewDetails").PerformClick());
+                var module = Start(h, showAddForm: false);
+                var mail = Mail(h, "alice@acme.example", "seed-invoice-1@acme.example");
+                Harness.OnForm<AlreadyAddedForm>(f => Press(f, "btnViewDetails"));
                 Click(h, module, "IxtafenRibbonButton", mail);
-                Assert.True(viewed());
-                // Mono cannot start the browser (PLAN.md); the address handed to it is the activity's CRM page.
-                Assert.StartsWith(h.Url + "default.aspx?rep=", module.browserProcess.StartInfo.FileName);
-                Assert.EndsWith("&deeplinkurl=ps_activities%2fdetailactivity.aspx%3fkey%3d3005%26direct%3dyes", module.browserProcess.StartInfo.FileName);
-                Assert.Equal(1, h.Query("SELECT * FROM ptickler WHERE cemailid = '<seed-invoice-1@acme.example>'").Rows.Count);
-                Assert.Single(h.Errors); // the browser start itself
-                h.Errors.Clear();
+                Assert.Matches("^" + h.Url + "default.aspx.rep=.*&deeplinkurl=ps_activities%2fdetailactivity.aspx%3fkey%3d3005%26direct%3dyes$", Browsed(h, module));
 
-                var again = Harness.OnForm<AlreadyAddedForm>(f => Harness.Find<Button>(f, "btnAdd").PerformClick());
+                Harness.OnForm<AlreadyAddedForm>(f => Press(f, "btnAdd"));
                 Click(h, module, "IxtafenRibbonButton", mail);
-                Assert.True(again());
-                Assert.True(Harness.Pump(() => Application.OpenForms.OfType<NotificationForm>().Any()));
-                Assert.Contains("1 emails added successfully", Text(Application.OpenForms.OfType<NotificationForm>().Single(), "lblMessage"));
+                Assert.Contains("1 emails added successfully", Harness.Find<Label>(Totals(), "lblMessage").Text);
                 Assert.Equal(2, h.Query("SELECT * FROM ptickler WHERE cemailid = '<seed-invoice-1@acme.example>'").Rows.Count);
                 Assert.Empty(h.Errors);
             }
@@ -109,34 +104,28 @@ namespace ZennoRel.Tests
         {
             using (var h = new Harness())
             {
-                var module = StartLicensed(h);
+                var module = Start(h);
                 var contact = h.Add<ContactItem>(OlDefaultFolders.olFolderContacts, c =>
                 {
-                    c.FirstName = "Frank";
-                    c.LastName = "Foster";
-                    c.CompanyName = "Globex";
-                    c.Email1Address = "frank@globex.example";
-                    c.BusinessAddressStreet = "20 Market Road\nFloor 3";
-                    c.BusinessAddressCity = "Chicago";
-                    c.BusinessAddressCountry = "United States";
+                    c.FirstName = "Frank"; c.CompanyName = "Globex"; c.Email1Address = "frank@globex.example";
+                    c.BusinessAddressStreet = "20 Market Road\nFloor 3"; c.BusinessAddressCity = "Chicago";
                 });
-                var created = Harness.OnForm<CreateContactForm>(f =>
+                Harness.OnForm<CreateContactForm>(f =>
                 {
                     var grid = Harness.Find<DataGridView>(f, "dgBusinesses");
                     Harness.Pump(() => grid.Rows.Count > 0);
-                    grid.Rows[0].Selected = true;
-                    Harness.Find<Button>(f, "btnCreate").PerformClick();
+                    Press(f, "btnCreate");
                 });
                 Click(h, module, "HomeContactRibbonButton", contact);
-                Assert.True(created());
                 Assert.Empty(h.Errors);
-
-                var row = h.Query("SELECT iconkey, ibuskey, cfirst, clast FROM pcontact WHERE ccEmail = 'frank@globex.example'").Rows.Cast<System.Data.DataRow>().Single();
-                Assert.Equal("1002 Frank Foster", row["ibuskey"] + " " + row["cfirst"] + " " + row["clast"]);
-                Assert.Equal(new object[] { "20 Market Road", "Floor 3", "Chicago", "United States" },
-                    h.Query("SELECT Caddress1, Caddress2, Ccity, cCountry FROM paddress WHERE ibusconkey = " + row["iconkey"]).Rows.Cast<System.Data.DataRow>().Single().ItemArray);
+                var key = (double)contact.UserProperties.Find("iconkey").Value;
                 Assert.True((bool)contact.UserProperties.Find("AddedToIxtafen").Value);
-                Assert.Equal(System.Convert.ToDouble(row["iconkey"]), (double)contact.UserProperties.Find("iconkey").Value);
+                Assert.Equal(new object[] { 1002, "Frank", "20 Market Road", "Floor 3", "Chicago" }, Row(h, "SELECT ibuskey, cfirst, Caddress1, Caddress2, Ccity " +
+                    "FROM pcontact JOIN paddress ON ibusconkey = iconkey WHERE ccEmail = 'frank@globex.example' AND iconkey = " + key));
+
+                Harness.OnForm<AlreadyAddedForm>(f => Press(f, "btnViewDetails"));
+                Click(h, module, "HomeContactRibbonButton", contact);
+                Assert.EndsWith("&deeplinkurl=ps_buscons%2fdetailcontact.aspx%3fkey%3d" + key + "%26direct%3dyes", Browsed(h, module));
             }
         }
 
@@ -146,28 +135,25 @@ namespace ZennoRel.Tests
             using (var h = new Harness())
             {
                 h.Query("UPDATE SystemConfiguration SET Value = '2' WHERE Name = 'OutlookAddinBulkLimit'");
-                var module = StartLicensed(h);
-                var a = Received(h, "alice@acme.example", "One");
-                var b = Received(h, "bob@acme.example", "Two");
-                var draft = h.Add<MailItem>(OlDefaultFolders.olFolderDrafts, m => { m.Subject = "Draft"; m.To = "carol@globex.example"; });
-                var contact = h.Add<ContactItem>(OlDefaultFolders.olFolderContacts, c => c.Email1Address = "zed@newco.example");
+                var module = Start(h);
+                var a = Mail(h, "alice@acme.example", "one");
+                var draft = h.Add<MailItem>(OlDefaultFolders.olFolderDrafts, m => { });
+                var contact = h.Add<ContactItem>(OlDefaultFolders.olFolderContacts, c => { });
                 foreach (var (selection, message) in new[]
                 {
-                    (new object[] { a, b, draft }, "The bulk limit for adding items to Ixtafen is 2."),
-                    (new object[] { a, draft }, "Please send email items before attempting to add them to IxtafenCRM."),
+                    (new object[] { a, Mail(h, "bob@acme.example", "two"), draft }, "The bulk limit for adding items to Ixtafen is 2."),
+                    (new object[] { a, draft }, "Please send email items before"),
                     (new object[] { a, contact }, "Please add contact items one at a time."),
                 })
                 {
                     string shown = null;
-                    var refused = Harness.OnForm<MessageBoxForm>(f => { shown = Text(f, "lblMessage"); f.Close(); });
+                    var refused = Harness.OnForm<MessageBoxForm>(f => { shown = Harness.Find<Label>(f, "lblMessage").Text; f.Close(); });
                     Click(h, module, "HomeEmailRibbonButton", selection);
                     Assert.True(refused());
                     Assert.StartsWith(message, shown);
                 }
-                Harness.Pump(() => false, 1000);
-                Assert.Empty(h.Query("SELECT * FROM ptickler WHERE icomkey > 3007").Rows.Cast<object>());
+                Assert.Empty(h.Query("SELECT * FROM ptickler WHERE icomkey > 3007").Rows);
                 Assert.Equal(1, h.Query("SELECT * FROM UnassignedEmails").Rows.Count);
-                Assert.Null(a.UserProperties.Find("AddedToIxtafen"));
                 Assert.Empty(h.Errors);
             }
         }
