@@ -754,9 +754,8 @@ namespace ZennoRel.Models
         {
             string folderPath = Path.GetFullPath(folder);
             // The trailing separator stops a sibling folder with the same prefix, such as
-            // "images2", from passing the StartsWith check. The folders are written with "\" on
-            // every platform, so that is the separator checked for.
-            if (!folderPath.EndsWith(@"\"))
+            // "images2", from passing the StartsWith check.
+            if (!folderPath.EndsWith(Path.DirectorySeparatorChar.ToString()))
             {
                 folderPath += Path.DirectorySeparatorChar;
             }
