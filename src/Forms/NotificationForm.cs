@@ -42,6 +42,13 @@ namespace ZennoRel.Forms
             InitializeComponent();
         }
 
+        // Mono's Form.Show(owner) reads the owner only from a window of its own and throws a null
+        // reference for Outlook's window; the form then shows without an owner.
+        public new void Show(IWin32Window owner)
+        {
+            base.Show(owner != null && Control.FromHandle(owner.Handle) != null ? owner : null);
+        }
+
         private void NotificationForm_Shown(object sender, EventArgs e)
         {
             Rectangle area = Screen.PrimaryScreen.WorkingArea;
