@@ -42,11 +42,11 @@ namespace ZennoRel.Forms
             InitializeComponent();
         }
 
-        // Mono's Form.Show(owner) reads the owner only from a window of its own and throws a null
-        // reference for Outlook's window; the form then shows without an owner.
+        // Mono's Form.Show(owner) throws a null reference for an owner window that has no handle
+        // (OutlookWin32Window without IOleWindow); such a form shows without an owner.
         public new void Show(IWin32Window owner)
         {
-            base.Show(owner != null && Control.FromHandle(owner.Handle) != null ? owner : null);
+            base.Show(owner != null && owner.Handle != IntPtr.Zero ? owner : null);
         }
 
         private void NotificationForm_Shown(object sender, EventArgs e)

@@ -131,6 +131,8 @@ INSERT INTO ptickler (icomkey, ibuskey, iconkey, crep, cactivity, lclosed, dcomm
     (3006, 1001, 2001, 'jsmith', 'Appointment', 0, date('now', 'localtime', '-90 day') || ' 00:00:00', '10:00', 'AM', date('now', 'localtime', '-90 day') || ' 00:00:00', '11:00', 'AM', NULL, 0, 'Alice Anderson', 'Old meeting', datetime('now', 'localtime', '-95 day'), 'Long ago', datetime('now', 'localtime', '-95 day'), datetime('now', 'localtime', '-90 day')),
     (3007, 1003, 2005, 'norights', 'Appointment', 0, date('now', 'localtime', '-1 day') || ' 00:00:00', '1:00', 'PM', date('now', 'localtime', '-1 day') || ' 00:00:00', '2:00', 'PM', NULL, 0, 'Erin Evans', 'Other rep meeting', datetime('now', 'localtime', '-5 day'), 'Not ours', datetime('now', 'localtime', '-5 day'), datetime('now', 'localtime', '-5 day'));
 UPDATE ptickler SET cemailid = '<seed-invoice-1@acme.example>', cdirection = 'Incoming' WHERE icomkey = 3005;
+-- Task 3003 is linked to a client issue (iudf2 = the issue's key): the sync updates it with UpdateClientIssue.
+UPDATE ptickler SET iudf2 = 1 WHERE icomkey = 3003;
 INSERT INTO pticklercontacts (icomkey, iconkey, ccontact, lprimary) VALUES (3001, 2001, 'Alice Anderson', 1), (3002, 2003, 'Carol Clark', 1),
     (3003, 2002, 'Bob Brown', 1), (3004, 2004, 'Dave Davis', 1), (3005, 2001, 'Alice Anderson', 1);
 
