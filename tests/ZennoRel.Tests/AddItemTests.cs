@@ -12,16 +12,6 @@ namespace ZennoRel.Tests
 {
     public class AddItemTests
     {
-        // Start-up refuses the licence; a licensed start has IsCrmUser and the roles the add path loads.
-        private static AddinModule Start(Harness h, bool showAddForm = true)
-        {
-            h.SaveSettings(edit: s => s.ShowAddForm = showAddForm);
-            var module = h.Start();
-            module.IsCrmUser = true;
-            module.apiClient.CheckRolesAndLimits();
-            return module;
-        }
-
         private static MailItem Received(Harness h, string subject, string from, string cc = "", string file = null) =>
             h.Add<MailItem>(OlDefaultFolders.olFolderInbox, m =>
             {
@@ -70,7 +60,7 @@ namespace ZennoRel.Tests
         {
             using (var h = new Harness())
             {
-                var module = Start(h);
+                var module = h.StartLicensed();
                 var mail = Received(h, "Contract draft", "alice@acme.example", "Zed Zulu <zed@newco.example>", "contract.txt");
                 var addContact = Harness.OnForm<AddContactForm>(f =>
                 {
@@ -103,7 +93,7 @@ namespace ZennoRel.Tests
         {
             using (var h = new Harness())
             {
-                var module = Start(h, showAddForm: false);
+                var module = h.StartLicensed(showAddForm: false);
                 var meeting = h.Add<AppointmentItem>(OlDefaultFolders.olFolderCalendar, a =>
                 {
                     a.Subject = "Budget";
@@ -133,7 +123,7 @@ namespace ZennoRel.Tests
         {
             using (var h = new Harness())
             {
-                var module = Start(h);
+                var module = h.StartLicensed();
                 var mail = (MailItem)h.Outlook.CreateItem(OlItemType.olMailItem);
                 mail.To = "carol@globex.example";
                 mail.Subject = "Our proposal";
@@ -152,7 +142,7 @@ namespace ZennoRel.Tests
         {
             using (var h = new Harness())
             {
-                var module = Start(h, showAddForm: false);
+                var module = h.StartLicensed(showAddForm: false);
                 h.Query("INSERT INTO pphone (Ibusconkey, Cnumber) VALUES (2003, 'carol.home@mail.example')");
                 var mail = Received(h, "Two addresses", "carol@globex.example", "carol.home@mail.example");
                 AddSelected(h, module, mail);
@@ -167,7 +157,7 @@ namespace ZennoRel.Tests
         {
             using (var h = new Harness())
             {
-                var module = Start(h, showAddForm: false);
+                var module = h.StartLicensed(showAddForm: false);
                 h.Query("UPDATE p_config SET UnassignedEmailsLimit = 1"); // the rep already holds one
                 module.apiClient.CheckRolesAndLimits();
                 AddSelected(h, module, Received(h, "Over the limit", "newguy@unknown.example"));

@@ -11,16 +11,6 @@ namespace ZennoRel.Tests
 {
     public class AddManyTests
     {
-        // Start-up refuses the licence; a licensed rep's roles and limits load through CheckRolesAndLimits.
-        private static AddinModule Start(Harness h, bool showAddForm = true)
-        {
-            h.SaveSettings(edit: s => s.ShowAddForm = showAddForm);
-            var module = h.Start();
-            module.IsCrmUser = true;
-            module.apiClient.CheckRolesAndLimits();
-            return module;
-        }
-
         private static MailItem Mail(Harness h, string from, string id, string file = null) =>
             h.Add<MailItem>(OlDefaultFolders.olFolderInbox, m =>
             {
@@ -58,7 +48,7 @@ namespace ZennoRel.Tests
         {
             using (var h = new Harness())
             {
-                var module = Start(h);
+                var module = h.StartLicensed();
                 var matched = Mail(h, "alice@acme.example", "order-42", System.IO.Path.GetTempPath() + "order42.txt");
                 Harness.OnForm<ItemAttachmentsForm>(f =>
                 {
@@ -85,7 +75,7 @@ namespace ZennoRel.Tests
         {
             using (var h = new Harness())
             {
-                var module = Start(h, showAddForm: false);
+                var module = h.StartLicensed(showAddForm: false);
                 var mail = Mail(h, "alice@acme.example", "seed-invoice-1@acme.example");
                 Harness.OnForm<AlreadyAddedForm>(f => Press(f, "btnViewDetails"));
                 Click(h, module, "IxtafenRibbonButton", mail);
@@ -104,7 +94,7 @@ namespace ZennoRel.Tests
         {
             using (var h = new Harness())
             {
-                var module = Start(h);
+                var module = h.StartLicensed();
                 var contact = h.Add<ContactItem>(OlDefaultFolders.olFolderContacts, c =>
                 {
                     c.FirstName = "Frank"; c.CompanyName = "Globex"; c.Email1Address = "frank@globex.example";
@@ -135,7 +125,7 @@ namespace ZennoRel.Tests
             using (var h = new Harness())
             {
                 h.Query("UPDATE SystemConfiguration SET Value = '2' WHERE Name = 'OutlookAddinBulkLimit'");
-                var module = Start(h);
+                var module = h.StartLicensed();
                 var a = Mail(h, "alice@acme.example", "one");
                 var draft = h.Add<MailItem>(OlDefaultFolders.olFolderDrafts, m => { });
                 var contact = h.Add<ContactItem>(OlDefaultFolders.olFolderContacts, c => { });

@@ -80,6 +80,18 @@ namespace ZennoRel.Tests
             return Module;
         }
 
+        /// <summary>
+        /// Start-up refuses the licence; tests begin behind it as a licensed rep: IsCrmUser, and the roles
+        /// and limits the add path loads through CheckRolesAndLimits.
+        /// </summary>
+        public AddinModule StartLicensed(bool showAddForm = true)
+        {
+            SaveSettings(edit: s => s.ShowAddForm = showAddForm);
+            Start().IsCrmUser = true;
+            Module.apiClient.CheckRolesAndLimits();
+            return Module;
+        }
+
         public T Add<T>(OlDefaultFolders folder, Action<T> fill) where T : class
         {
             var item = (T)Outlook.CreateItem(ItemTypeOf(typeof(T)));
