@@ -102,6 +102,7 @@ namespace ZennoRel.Tests
                 var saved = new Settings(Harness.RegistryKey);
                 Assert.Equal(ContactsId(h), saved.SyncContactsEntryId);
                 Assert.True(saved.SyncContacts && saved.EnableLogging);
+                Assert.NotEqual("", saved.GetLastSyncDateTimeTicks());
                 Assert.Equal(Harness.Password, saved.Password);
                 var key = Registry.CurrentUser.OpenSubKey(Harness.RegistryKey);
                 Assert.Equal("", key.GetValue("Password"));
