@@ -23,6 +23,8 @@ namespace OutlookHost
         static readonly FlowLayoutPanel addinButtons = new FlowLayoutPanel { Dock = DockStyle.Bottom, AutoSize = true };
         static readonly Label status = new Label { Dock = DockStyle.Bottom, Height = 20 };
         static readonly TextBox to = new TextBox { Width = 140, Text = "alice@acme.example" };
+        static readonly TextBox edit = new TextBox { Width = 200, Text = "End: 2030-05-14 11:30" };
+        static string itemDir;
         static ZennoRel.AddinModule module;
         static bool refreshing;
 
@@ -38,7 +40,21 @@ namespace OutlookHost
             LoadItems(args[0]);
             module = new ZennoRel.AddinModule();
             module.StubStartup(app);
-            Application.Run(MainWindow());
+            Form window = MainWindow();
+            // Outlook stays up when an add-in throws: what the add-in leaves unhandled on this thread (under Mono
+            // also a timer's tick, which raises no ThreadException) shows as a message, and the window runs on.
+            while (true)
+            {
+                try
+                {
+                    Application.Run(window);
+                    break;
+                }
+                catch (System.Exception ex)
+                {
+                    MessageBox.Show(ex.ToString(), "Outlook (stand-in)");
+                }
+            }
         }
 
         // Blocks of "Property: value" lines under [mail], [appointment], [task] or [contact]; "folder:" names a default folder.
@@ -46,6 +62,7 @@ namespace OutlookHost
         {
             StubItem item = null;
             MAPIFolder folder = null;
+            itemDir = Path.GetDirectoryName(Path.GetFullPath(path));
             foreach (string raw in File.ReadAllLines(path).Append("[end]"))
             {
                 string line = raw.Trim();
@@ -58,14 +75,27 @@ namespace OutlookHost
                     folder = line == "[mail]" ? app.Session.GetDefaultFolder(OlDefaultFolders.olFolderInbox) : null;
                     continue;
                 }
-                int colon = line.IndexOf(':');
-                string key = line.Substring(0, colon).Trim(), value = line.Substring(colon + 1).Trim().Replace("\\n", "\r\n");
-                if (key.Equals("folder", StringComparison.OrdinalIgnoreCase))
+                if (line.StartsWith("folder:", StringComparison.OrdinalIgnoreCase))
                 {
-                    folder = FolderByName(value);
+                    folder = FolderByName(line.Substring(7).Trim());
                     continue;
                 }
-                var property = item.GetType().GetProperty(key);
+                Apply(item, line);
+            }
+        }
+
+        // One "Property: value" line on an item; "Attachment: path" attaches a file (a relative path from the
+        // item file's folder) and "Recipient: address" adds a recipient (an appointment's attendee).
+        static void Apply(StubItem item, string line)
+        {
+            int colon = line.IndexOf(':');
+            if (colon < 0) throw new FormatException("Expected \"Property: value\": " + line);
+            string key = line.Substring(0, colon).Trim(), value = line.Substring(colon + 1).Trim().Replace("\\n", "\r\n");
+            if (key.Equals("Attachment", StringComparison.OrdinalIgnoreCase)) item.Attachments.Add(Path.Combine(itemDir, value));
+            else if (key.Equals("Recipient", StringComparison.OrdinalIgnoreCase)) item.Recipients.Add(value);
+            else
+            {
+                var property = item.GetType().GetProperty(key) ?? throw new FormatException("No property " + key);
                 property.SetValue(item, property.PropertyType.IsEnum ? Enum.Parse(property.PropertyType, value)
                     : Convert.ChangeType(value, property.PropertyType, CultureInfo.InvariantCulture));
             }
@@ -81,7 +111,7 @@ namespace OutlookHost
 
         static Form MainWindow()
         {
-            var form = new Form { Text = "Outlook (stand-in)", Width = 760, Height = 420 };
+            var form = new Form { Text = "Outlook (stand-in)", Width = 1100, Height = 440 };
             var top = new FlowLayoutPanel { Dock = DockStyle.Top, AutoSize = true };
             folders.Items.AddRange(DefaultFolders.Select(f => app.Session.GetDefaultFolder(f).Name).ToArray());
             folders.SelectedIndex = 0;
@@ -104,6 +134,9 @@ namespace OutlookHost
                 mail.Display();
             }));
             top.Controls.Add(to);
+            top.Controls.Add(HostButton("Set on item:", () => Apply(OpenItem(), edit.Text)));
+            top.Controls.Add(edit);
+            top.Controls.Add(HostButton("Save item", () => OpenItem().Save()));
             list.SelectedIndexChanged += (s, e) =>
             {
                 if (!refreshing) Act(() => explorer.Select(Selected().Cast<object>().ToArray()));
@@ -128,6 +161,11 @@ namespace OutlookHost
         static object Open()
         {
             return app.ActiveInspector()?.CurrentItem;
+        }
+
+        static StubItem OpenItem()
+        {
+            return (StubItem)Open() ?? throw new InvalidOperationException("No item is open.");
         }
 
         static IEnumerable<StubItem> Selected()

@@ -3,6 +3,8 @@ using System;
 using System.Collections;
 using System.Collections.Generic;
 using System.Runtime.InteropServices;
+using System.Security.Cryptography;
+using System.Text;
 
 namespace Microsoft.Office.Interop.Outlook
 {
@@ -124,6 +126,15 @@ namespace Microsoft.Office.Interop.Outlook
         internal static string NewId()
         {
             return "00000000" + Guid.NewGuid().ToString("N").ToUpperInvariant();
+        }
+
+        /// <summary>The same id for the same text on every start, as Outlook keeps its stores' and folders' ids.</summary>
+        internal static string IdOf(string text)
+        {
+            using (MD5 md5 = MD5.Create())
+            {
+                return "00000000" + BitConverter.ToString(md5.ComputeHash(Encoding.UTF8.GetBytes(text))).Replace("-", "");
+            }
         }
 
         internal StubItem NewItem(OlItemType type, StubFolder folder)
@@ -259,7 +270,7 @@ namespace Microsoft.Office.Interop.Outlook
         internal StubStore(OutlookApplication application, string displayName)
         {
             DisplayName = displayName;
-            StoreID = OutlookApplication.NewId();
+            StoreID = OutlookApplication.IdOf(displayName);
             root = new StubFolder(application, this, null, displayName, OlItemType.olMailItem);
             AddDefault(OlDefaultFolders.olFolderInbox, "Inbox", OlItemType.olMailItem);
             AddDefault(OlDefaultFolders.olFolderSentMail, "Sent Items", OlItemType.olMailItem);
@@ -353,7 +364,7 @@ namespace Microsoft.Office.Interop.Outlook
             this.parent = parent;
             Name = name;
             DefaultItemType = itemType;
-            EntryID = OutlookApplication.NewId();
+            EntryID = OutlookApplication.IdOf(store.StoreID + FolderPath);
             folders = new StubFolders(this);
             items = new StubItems(this, null);
             lock (application.FoldersById)
