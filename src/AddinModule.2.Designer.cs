@@ -236,6 +236,7 @@ namespace ZennoRel
                             var documentForm = new Forms.DocumentWarningForm();
                             if (documentForm.ShowDialog() != DialogResult.OK)
                             {
+                                Marshal.ReleaseComObject(item);
                                 return;
                             }
                         }

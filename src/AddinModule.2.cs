@@ -91,7 +91,8 @@ namespace ZennoRel
                 {
                     urlIsSaml = apiClient.IsSamlSite();
                 }
-                catch (Exception) { }
+                // When the site cannot be asked, the saved choice stays.
+                catch (Exception) { urlIsSaml = settings.UseSaml; }
 
                 //db says not on, so need to switch saml off even if it is on.
                 if (settings.UseSaml && !urlIsSaml)
@@ -614,6 +615,7 @@ namespace ZennoRel
             {
                 AboutForm frm = new AboutForm();
                 frm.ShowDialog();
+                frm.Dispose();
             }
             catch (Exception ex)
             {

@@ -573,7 +573,9 @@ namespace ZennoRel
         {
             if (activity.AddedToIxtafen || activity.Icomkey != 0 || IsExistInCrm(activity))
             {
-                if (OutlookApp.ActiveExplorer().Selection.Count > 1)
+                // This runs on the worker thread: the items validated from the selection are
+                // counted, not the live selection.
+                if (currentItems.Count > 1)
                 {
                     return;
                 }

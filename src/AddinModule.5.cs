@@ -194,10 +194,9 @@ namespace ZennoRel
                                     }
                                     else // when 2-way syncing is turned off, update the Outlook appointment if Ixtafen changed it since the last sync
                                     {
-                                        // When this mode is used, a missing satuitlastupdated
-                                        // marker throws here. The inner catch swallows that error,
-                                        // so such items are never updated one-way.
-                                        var lastSync = Convert.ToDateTime(ulastupd.Value);
+                                        // A missing satuitlastupdated marker counts as never
+                                        // synced, so the item takes the Ixtafen values.
+                                        var lastSync = ulastupd == null ? DateTime.MinValue : Convert.ToDateTime(ulastupd.Value);
                                         if (row["dlastupd"] != DBNull.Value)
                                         {
                                             DateTime ixtafenUpdate = Convert.ToDateTime(row["dlastupd"]);
@@ -224,10 +223,11 @@ namespace ZennoRel
 
                                     if (ulastupd != null) // make sure we update the last update field in case it is there
                                     {
-                                        // The stored marker becomes Ixtafen's time and not the
-                                        // sync time. A later Outlook edit then compares as newer
-                                        // than the last sync.
-                                        ulastupd.Value = (row["dlastupd"] != DBNull.Value ? Convert.ToDateTime(row["dlastupd"]) : DateTime.Now);
+                                        // One-way runs store Ixtafen's time, which the next run
+                                        // compares with Ixtafen's. Two-way runs store the sync
+                                        // time, which the next run compares with the Outlook
+                                        // modification time that the Save below sets.
+                                        ulastupd.Value = (row["dlastupd"] != DBNull.Value && !appointmentTasksTwoWay ? Convert.ToDateTime(row["dlastupd"]) : DateTime.Now);
                                     }
                                     else // or, if it isn't there create it, or consider creating it
                                     {
@@ -258,13 +258,9 @@ namespace ZennoRel
                                         {
                                             upropend.Value = Convert.ToDateTime(oAppointment.End);
                                         }
-
-                                        // Save is called only when custom fields are enabled. With
-                                        // them disabled, changes from MapAppointment on an
-                                        // existing item are not saved by this method, yet the item
-                                        // is still counted.
-                                        oAppointment.Save();
                                     }
+
+                                    oAppointment.Save();
 
                                     // The count includes updates pushed to Ixtafen as well as
                                     // Outlook updates. Items skipped as equal are not counted.

@@ -210,7 +210,8 @@ namespace ZennoRel
                                 else
                                 {
                                     // old code with uni-directional sync
-                                    var ou_sLastUpdate = Convert.ToDateTime(up_sLastupdate.Value);
+                                    // A missing sync stamp counts as never synced.
+                                    var ou_sLastUpdate = up_sLastupdate == null ? DateTime.MinValue : Convert.ToDateTime(up_sLastupdate.Value);
                                     if (dr["dlastupd"] != DBNull.Value)
                                     {
                                         DateTime TimeStamp = Convert.ToDateTime(dr["dlastupd"]);
@@ -236,10 +237,11 @@ namespace ZennoRel
 
                                 if (up_sLastupdate != null)
                                 {
-                                    // The stored sync stamp takes the CRM's dlastupd where
-                                    // available. That lets the next run compare CRM against CRM
-                                    // time rather than against local clock time.
-                                    up_sLastupdate.Value = dr["dlastupd"] != DBNull.Value ? Convert.ToDateTime(dr["dlastupd"]) : DateTime.Now;
+                                    // One-way runs store the CRM's dlastupd where available,
+                                    // so the next run compares CRM against CRM time. Two-way runs
+                                    // store the local time, which the next run compares with the
+                                    // Outlook modification time that ti.Save() below sets.
+                                    up_sLastupdate.Value = dr["dlastupd"] != DBNull.Value && !appointmentTasksTwoWay ? Convert.ToDateTime(dr["dlastupd"]) : DateTime.Now;
                                 }
                                 else
                                 {

@@ -167,9 +167,8 @@ namespace ZennoRel
             {
                 taskItem.Subject = string.Format("{0} / {1}", dr["cbusiness"], dr["ccontact"]);
             }
-            // ToString("d") on a converted DateTime never yields an empty string, so this test is
-            // always true; a null dcomment makes Convert.ToDateTime throw rather than skip.
-            if (!string.IsNullOrEmpty(Convert.ToDateTime(dr["dcomment"]).ToString("d")))
+            // A null or blank dcomment leaves the start date as it is.
+            if (!string.IsNullOrEmpty(dr["dcomment"].ToString().Trim()))
             {
                 // When either the time or the AM/PM column is blank, the task starts at midnight
                 // of the given date instead of failing to parse.
@@ -184,7 +183,7 @@ namespace ZennoRel
             }
             // Same rule for the due date: a blank Cendtime or Cendampm makes DueDate midnight on
             // denddate.
-            if (!string.IsNullOrEmpty(Convert.ToDateTime(dr["denddate"]).ToString("d")))
+            if (!string.IsNullOrEmpty(dr["denddate"].ToString().Trim()))
             {
                 if (string.IsNullOrEmpty(dr["Cendtime"].ToString().Trim()) || string.IsNullOrEmpty(dr["Cendampm"].ToString().Trim()))
                 {
@@ -433,17 +432,18 @@ namespace ZennoRel
             // The job guid is passed wrapped in a one-element string array and read back from
             // index 0.
             var jobGuidAttribute = ((string[])e.Argument)[0];
-            // The run is kept in _emailTemplateRun because DisplayEmailTemplateTotals reads its
-            // counts after the worker finishes.
-            _emailTemplateRun = new EmailTemplateRun(this, apiClient, jobGuidAttribute);
+            // The run is handed to EmailTemplateRunComplete, which keeps it in _emailTemplateRun
+            // because DisplayEmailTemplateTotals reads its counts after the worker finishes.
+            var emailTemplateRun = new EmailTemplateRun(this, apiClient, jobGuidAttribute);
+            e.Result = emailTemplateRun;
             // A missing job guid becomes an exception, which RunWorkerCompleted reports through
             // ShowErrorForm.
-            if (!_emailTemplateRun.JobGuidExists)
+            if (!emailTemplateRun.JobGuidExists)
             {
                 throw  new Exception(@"Job Id not found." + Environment.NewLine + @"Please make sure your Outlook Addin Settings are pointed to correct site.");
             }
 
-            _emailTemplateRun.Run();
+            emailTemplateRun.Run();
         }
 
         private void EmailTemplateRunComplete(object sender, RunWorkerCompletedEventArgs e)
@@ -455,6 +455,7 @@ namespace ZennoRel
             }
             else
             {
+                _emailTemplateRun = (EmailTemplateRun)e.Result;
                 Action displayTotalAction = this.DisplayEmailTemplateTotals;
                 this.dispatcher.Send(_ => displayTotalAction(), null);
             }

@@ -50,6 +50,7 @@ namespace ZennoRel
 			{
 				var frm = new Forms.AboutForm();
 				frm.ShowDialog();
+				frm.Dispose();
 			}
 			catch (System.Exception ex)
 			{

@@ -388,7 +388,7 @@ namespace ZennoRel
 
             Microsoft.Office.Interop.Outlook.MAPIFolder outbox = ParentApplication.OutlookApp.Session.GetDefaultFolder(Microsoft.Office.Interop.Outlook.OlDefaultFolders.olFolderOutbox);
 
-            Microsoft.Office.Interop.Outlook.Folder currentFolder = ParentApplication.OutlookApp.ActiveExplorer().CurrentFolder;
+            Microsoft.Office.Interop.Outlook.Folder currentFolder = ParentApplication.OutlookApp.ActiveExplorer()?.CurrentFolder;
 
 
 

@@ -88,6 +88,10 @@ namespace ZennoRel
                 {
                     Marshal.ReleaseComObject(icomKeyProperty);
                 }
+                if (unassignedItemKeyProperty != null)
+                {
+                    Marshal.ReleaseComObject(unassignedItemKeyProperty);
+                }
                 if (mailItemProperties != null)
                 {
                     Marshal.ReleaseComObject(mailItemProperties);

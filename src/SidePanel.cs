@@ -399,6 +399,12 @@ namespace ZennoRel
 		private void InspectorDelayTimerTick(object sender, EventArgs e)
 		{
             (sender as Timer).Stop();
+			// The retry for a browser not yet ready also comes here from a panel in an explorer.
+			if (InspectorObj == null)
+			{
+				ShowPageInExplorer();
+				return;
+			}
 			ShowPageInInspector();
 		}
 
@@ -569,7 +575,7 @@ namespace ZennoRel
 				#endregion
 
 				return accessUrl.AbsoluteUri + "default.aspx?deeplinkurl=" +
-					   HttpUtility.UrlEncode(string.Format("ps_buscons/addincontactdetail.aspx?email={0}&added={1}", email, added.ToString().ToLower()));
+					   HttpUtility.UrlEncode(string.Format("ps_buscons/addincontactdetail.aspx?email={0}&added={1}", HttpUtility.UrlEncode(email), added.ToString().ToLower()));
 			}
 			#endregion
 			#region Normal Logon
@@ -613,7 +619,7 @@ namespace ZennoRel
 			var absoluteUri = new Uri(b1, relativeUrl);
 
 			return absoluteUri.AbsoluteUri + "&deeplinkurl=" +
-					   HttpUtility.UrlEncode(string.Format("ps_buscons/addincontactdetail.aspx?email={0}&added={1}", email, added.ToString().ToLower()));
+					   HttpUtility.UrlEncode(string.Format("ps_buscons/addincontactdetail.aspx?email={0}&added={1}", HttpUtility.UrlEncode(email), added.ToString().ToLower()));
 			#endregion
 		}
 

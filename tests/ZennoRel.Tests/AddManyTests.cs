@@ -55,6 +55,8 @@ namespace ZennoRel.Tests
                     Harness.Find<DataGridView>(f, "dgItems").Rows.Cast<DataGridViewRow>().Single().Cells["documentType"].Value = "Contract";
                     Press(f, "btnAdd");
                 });
+                // While the items are added the user selects one mail.
+                Harness.OnForm<MessageBoxForm>(f => ((StubExplorer)h.Outlook.ActiveExplorer()).Select(matched));
                 Click(h, module, "HomeEmailRibbonButton", matched, Mail(h, "alice@acme.example", "seed-invoice-1@acme.example"), Mail(h, "x@nowhere.example", "cold"));
                 var totals = Totals();
                 foreach (var line in new[] { "\u2605 1 emails added successfully", "1 Emails were not added because", "\u2691 1 emails did not match a contact" })

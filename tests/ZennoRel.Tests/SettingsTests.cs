@@ -210,6 +210,20 @@ namespace ZennoRel.Tests
         }
 
         [Fact]
+        public void SamlStaysOnWhenTheSiteCannotBeAskedAtStartUp()
+        {
+            using (var h = new Harness(saml: true))
+            {
+                h.SaveSettings(edit: s => s.UseSaml = true).SaveSessionId("ASP.NET_SessionId=s1;.AspNet.Cookies=c1");
+                h.Crm.Stop();
+                h.Start();
+                var settings = new Settings(Harness.RegistryKey);
+                Assert.True(settings.UseSaml);
+                Assert.False(settings.MustChangeSavedPassword);
+            }
+        }
+
+        [Fact]
         public void RefusedSamlTokenEndsWithNoSessionAndStopsStartUp()
         {
             using (var h = new Harness(saml: true))

@@ -53,7 +53,7 @@ namespace ZennoRel.Tests
                 Assert.Equal(Harness.Password, Encryption.DecryptUtf8(q["password"]));
                 var serverTime = new DateTime(long.Parse(Encryption.DecryptUtf8(q["token"])));
                 Assert.InRange(serverTime, DateTime.Now.AddMinutes(-2), DateTime.Now.AddMinutes(2));
-                Assert.Equal("ps_buscons/addincontactdetail.aspx?email=ann@acme.com&added=true", q["deeplinkurl"]);
+                Assert.Equal("ps_buscons/addincontactdetail.aspx?email=ann%40acme.com&added=true", q["deeplinkurl"]);
                 Assert.Empty(h.Errors);
             }
         }

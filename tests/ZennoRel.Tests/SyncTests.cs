@@ -84,6 +84,47 @@ namespace ZennoRel.Tests
         }
 
         [Fact]
+        public void TwoWaySyncDoesNotSendBackWhatItTookFromTheCrm()
+        {
+            using (var h = new Harness())
+            {
+                h.SaveSettings();
+                h.Start().IsCrmUser = true;
+                Sync(h, true);
+                // The last sync was an hour ago; the CRM changed the review and the call ten minutes ago.
+                foreach (dynamic item in new object[] { Items<AppointmentItem>(h, OlDefaultFolders.olFolderCalendar).Single(a => a.Subject == "Acme Corp / Alice Anderson"),
+                    Items<TaskItem>(h, OlDefaultFolders.olFolderTasks).Single(t => t.Subject == "Follow up call") })
+                    item.UserProperties.Find("satuitlastupdated").Value = ((StubItem)item).LastModificationTime = DateTime.Now.AddHours(-1);
+                Task.Run(() => h.Query("UPDATE ptickler SET mcomment = 'Agenda attached', dlastupd = DATEADD(minute, -10, GETDATE()) WHERE icomkey IN (3001, 3004)")).Wait();
+                string totals = Sync(h, true);
+                Assert.Contains("Appointments: 1", totals);
+                Assert.Contains("Tasks: 1", totals);
+                Assert.Equal("No records required syncing", Sync(h, true));
+            }
+        }
+
+        [Fact]
+        public void OneWaySyncFillsLinkedItemsWithoutSyncMarkerAndTasksWithoutEndDate()
+        {
+            using (var h = new Harness())
+            {
+                h.SaveSettings(edit: s => s.DisableCustomFields = true);
+                h.Start().IsCrmUser = true;
+                // Items linked to the CRM where custom fields were off: no sync marker.
+                var review = h.Add<AppointmentItem>(OlDefaultFolders.olFolderCalendar, a => { a.Start = DateTime.Today; a.UserProperties.Add("icomkey", OlUserPropertyType.olNumber).Value = 3001; });
+                var call = h.Add<TaskItem>(OlDefaultFolders.olFolderTasks, t => { t.DueDate = DateTime.Today; t.UserProperties.Add("icomkey", OlUserPropertyType.olNumber).Value = 3004; });
+                Task.Run(() => h.Query("UPDATE ptickler SET denddate = NULL WHERE icomkey = 3003")).Wait();
+                Assert.Contains("Tasks: 2", Sync(h, false));
+
+                Assert.Equal("Review of the quarter", review.Body);
+                Assert.True(((StubItem)review).Saved);
+                Assert.Equal("Call Dave about the order", call.Body);
+                Assert.Equal(2, Items<AppointmentItem>(h, OlDefaultFolders.olFolderCalendar).Length);
+                Assert.Single(Items<TaskItem>(h, OlDefaultFolders.olFolderTasks), t => t.Subject == "Send proposal");
+            }
+        }
+
+        [Fact]
         public void OneWaySyncTakesCrmChangesIntoSyncedItemsAndLeavesTheCrmAlone()
         {
             using (var h = new Harness())
