@@ -325,7 +325,7 @@ namespace ZennoRel.Common
             if (!String.IsNullOrEmpty(emailAddress1) || !String.IsNullOrEmpty(emailAddress2) || !String.IsNullOrEmpty(emailAddress3))
             {
                 if (!String.IsNullOrEmpty(firstName) || !String.IsNullOrEmpty(lastName))
-                    sql += " OR (";
+                    sql += " OR c.ldeleted = 0 AND a.lmailadd = 1 AND (";
                 else
                     sql += " AND (";
                 if (!String.IsNullOrEmpty(emailAddress1))

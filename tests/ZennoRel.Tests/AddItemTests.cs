@@ -119,6 +119,18 @@ namespace ZennoRel.Tests
         }
 
         [Fact]
+        public void ContactLookupByNameOrEmailLeavesDeletedContactsOut()
+        {
+            using (var h = new Harness())
+            {
+                h.Query("UPDATE pcontact SET ldeleted = 1 WHERE iconkey = 2002");
+                var api = new ZennoRel.Common.ApiClient { Username = Harness.User, Password = Harness.Password, Url = h.Url, ProxyAddress = "" };
+                var found = api.GetContacts("Alice", "", "bob@acme.example", "carol@globex.example", null).Tables[0];
+                Assert.Equal(new[] { "2001", "2003" }, found.AsEnumerable().Select(r => r["iconkey"].ToString()).OrderBy(k => k).ToArray());
+            }
+        }
+
+        [Fact]
         public void SendAndAddFilesComposedEmailThenSendsIt()
         {
             using (var h = new Harness())
