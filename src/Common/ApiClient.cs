@@ -915,7 +915,7 @@ namespace ZennoRel.Common
         {
             var sql = "SELECT iudf2 FROM ptickler WHERE icomkey = " + icomkey;
             var result = GetRecords(sql);
-            return result.Tables[0].Rows.Count > 0 && result.Tables[0].Rows[0]["iudf2"] != null && Convert.ToInt32(result.Tables[0].Rows[0]["iudf2"]) > 0 ? true : false;
+            return result.Tables[0].Rows.Count > 0 && result.Tables[0].Rows[0]["iudf2"] != DBNull.Value && Convert.ToInt32(result.Tables[0].Rows[0]["iudf2"]) > 0 ? true : false;
         }
 
         public bool UpdateClientIssue(string xml)

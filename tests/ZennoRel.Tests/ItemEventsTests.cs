@@ -96,6 +96,21 @@ namespace ZennoRel.Tests
         }
 
         [Fact]
+        public void ChangedTimesOfAnActivityWithNoIssueFieldGoToTheCrm()
+        {
+            using (var h = Started())
+            {
+                h.Query("UPDATE ptickler SET iudf2 = NULL WHERE icomkey = 3002");
+                var appt = Selected(h, 3002);
+                appt.Start = new DateTime(2030, 5, 6, 14, 0, 0);
+                appt.End = appt.Start.AddHours(1);
+                Assert.Equal("Update Activity", Save(appt, DialogResult.Yes));
+                Assert.Empty(h.Errors);
+                Assert.Equal(new DateTime(2030, 5, 6), Convert.ToDateTime(h.Query("SELECT dcomment FROM ptickler WHERE icomkey = 3002").Rows[0][0]).Date);
+            }
+        }
+
+        [Fact]
         public void ItemsWithoutMarkersAreLeftAlone()
         {
             using (var h = Started())
