@@ -216,7 +216,8 @@ namespace ZennoRel.Forms
         {
             for (int i = 0; i < dgAttachDocuments.Rows.Count; i++)
             {
-                if (!Convert.ToBoolean(dgAttachDocuments.Rows[i].Cells["ValidSize"].Value))
+                if (!Convert.ToBoolean(dgAttachDocuments.Rows[i].Cells["ValidSize"].Value) ||
+                    !Convert.ToBoolean(dgAttachDocuments.Rows[i].Cells["ValidExtension"].Value))
                 {
                     dgAttachDocuments.Rows[i].Cells["chkAttachDocument"].Value = false;
                     dgAttachDocuments.Rows[i].Cells["chkAttachDocument"].ReadOnly = true;

@@ -119,6 +119,30 @@ namespace ZennoRel.Tests
         }
 
         [Fact]
+        public void DocumentFormKeepsABlockedAttachmentLockedAfterSorting()
+        {
+            using (var h = new Harness())
+            {
+                var module = h.StartLicensed(showAddForm: false);
+                var mail = Received(h, "Tools", "alice@acme.example", file: "tool.exe");
+                mail.Attachments.Add(TempFile("notes.txt"));
+                bool? locked = null;
+                var documentForm = Harness.OnForm<DocumentForm>(f =>
+                {
+                    Harness.Pump(() => Harness.Get<Panel>(f, "loadPanel").IsDisposed);
+                    var grid = Harness.Find<DataGridView>(f, "dgAttachDocuments");
+                    grid.Sort(grid.Columns["File"], System.ComponentModel.ListSortDirection.Descending);
+                    locked = grid.Rows.Cast<DataGridViewRow>().Single(r => (string)r.Cells["File"].Value == "tool.exe").Cells["chkAttachDocument"].ReadOnly;
+                    Click(f, "btnAddAttachments");
+                });
+                AddSelected(h, module, mail);
+                Assert.True(documentForm());
+                Assert.Contains("1 emails added successfully", Totals());
+                Assert.True(locked);
+            }
+        }
+
+        [Fact]
         public void ContactLookupByNameOrEmailLeavesDeletedContactsOut()
         {
             using (var h = new Harness())
