@@ -815,13 +815,14 @@ namespace ZennoRel.Forms
         }
         private void dgAttachContacts_CellContentClick(object sender, DataGridViewCellEventArgs e)
         {
-            // rdoPrimary here is the designer's grid column. The row is looked up by iconkey in
-            // the table, not by grid index, so this still works after sorting.
+            // rdoPrimary here is the designer's grid column. The row is looked up by iconkey and
+            // ibuskey in the table, not by grid index, so this still works after sorting.
             if (e.ColumnIndex == rdoPrimary.Index && e.RowIndex != -1)
             {
                 //iconkey from datagridview information
                 int iconkey = Convert.ToInt32(dgAttachContacts.Rows[e.RowIndex].Cells["attachIconkey"].Value);
-                DataRow[] arr = dtAttachContacts.Select("iconkey=" + iconkey);
+                int ibuskey = Convert.ToInt32(dgAttachContacts.Rows[e.RowIndex].Cells["attachIbuskey"].Value);
+                DataRow[] arr = dtAttachContacts.Select("iconkey=" + iconkey + " AND ibuskey=" + ibuskey);
                 
                 if (arr.Any())
                 {
@@ -840,10 +841,10 @@ namespace ZennoRel.Forms
                         dgAttachContacts.Rows[e.RowIndex].Cells["chkAttach"].ReadOnly = true;
                         arr[0]["chkAttach"] = true;
 
-                        // Exactly one row stays primary: every other iconkey is reset to false.
+                        // Exactly one row stays primary: every other row is reset to false.
                         for (int i = 0; i < dtAttachContacts.Rows.Count; i++)
                         {
-                            if (Convert.ToInt32(dtAttachContacts.Rows[i]["iconkey"]) != iconkey)
+                            if (dtAttachContacts.Rows[i] != arr[0])
                             {
                                 dtAttachContacts.Rows[i]["rdoPrimary"] = false;
                             }

@@ -119,6 +119,32 @@ namespace ZennoRel.Tests
         }
 
         [Fact]
+        public void AddFormMakesTheClickedRowPrimaryForAContactUnderTwoBusinesses()
+        {
+            using (var h = new Harness())
+            {
+                var module = h.StartLicensed();
+                object[] primary = null;
+                var addForm = Harness.OnForm<CreateActivityForm>(f =>
+                {
+                    Harness.Pump(() => Harness.Get<Panel>(f, "loadPanel").IsDisposed);
+                    var contacts = Harness.Get<DataTable>(f, "dtAttachContacts");
+                    var second = contacts.Rows.Add(contacts.Rows[0].ItemArray); // Alice attached under Globex too
+                    second["ibuskey"] = 1002;
+                    second["rdoPrimary"] = false;
+                    var grid = Harness.Find<DataGridView>(f, "dgAttachContacts");
+                    f.GetType().GetMethod("dgAttachContacts_CellContentClick", System.Reflection.BindingFlags.NonPublic | System.Reflection.BindingFlags.Instance)
+                        .Invoke(f, new object[] { grid, new DataGridViewCellEventArgs(grid.Columns["rdoPrimary"].Index, 1) });
+                    primary = contacts.AsEnumerable().Select(r => r["rdoPrimary"]).ToArray();
+                    Click(f, "btnCancel");
+                });
+                AddSelected(h, module, Received(h, "Two businesses", "alice@acme.example"));
+                Assert.True(addForm());
+                Assert.Equal(new object[] { false, true }, primary);
+            }
+        }
+
+        [Fact]
         public void DocumentFormKeepsABlockedAttachmentLockedAfterSorting()
         {
             using (var h = new Harness())
