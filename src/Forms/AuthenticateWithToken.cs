@@ -93,16 +93,25 @@ public class AuthenticateWithToken : Form
                 process.StartInfo.UseShellExecute = true;
                 process.StartInfo.FileName = _url + "saml/authenticateusertoken.aspx?t=" + HttpUtility.UrlEncode(_token);
                 process.Start();
+                process.Dispose();
                 // The designer sets a 1 ms interval so the first tick runs at once. After the
-                // browser opens, polling runs once a second.
+                // browser opens, the first poll comes a second later, the next ones every two.
                 timerCheckStatus.Interval = 1000;
             }
             else
             {
-                SessionId = apiClient.VerifyApplicationLoginToken(_userName, _token);
+                try
+                {
+                    SessionId = apiClient.VerifyApplicationLoginToken(_userName, _token);
+                }
+                catch (Exception)
+                {
+                    // A failed poll counts as not signed in yet; polling goes on until the deadline.
+                    SessionId = string.Empty;
+                }
                 if (string.IsNullOrEmpty(SessionId))
                 {
-                    Thread.Sleep(1000);
+                    timerCheckStatus.Interval = 2000;
                 }
             }
             // On timeout, SessionId is stored and saved even if it is still empty.

@@ -210,6 +210,23 @@ namespace ZennoRel.Tests
         }
 
         [Fact]
+        public void SamlSignInPollThatCannotReachTheCrmEndsAtTheDeadline()
+        {
+            using (var h = new Harness(saml: true))
+            {
+                h.SaveSettings();
+                using (var signIn = new AuthenticateWithToken(Harness.User, "http://127.0.0.1:1/"))
+                {
+                    signIn._token = "issued";
+                    signIn._timeout = DateTime.Now.AddSeconds(3);
+                    signIn.ShowDialog();
+                }
+                Assert.True(string.IsNullOrEmpty(AppGlobal.SessionId));
+                Assert.Empty(h.Errors);
+            }
+        }
+
+        [Fact]
         public void RefusedSamlTokenEndsWithNoSessionAndStopsStartUp()
         {
             using (var h = new Harness(saml: true))
