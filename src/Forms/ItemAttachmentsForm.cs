@@ -385,6 +385,8 @@ namespace ZennoRel.Forms
                     }
                 }
             }
+            g.Dispose();
+            cboSpecial.Dispose();
 
             return Convert.ToInt32(maxWidth) + 30;
         }
@@ -398,6 +400,8 @@ namespace ZennoRel.Forms
             CheckBox ckbox = new CheckBox();
             Graphics g = ckbox.CreateGraphics();
             float maxWidth = g.MeasureString(widestWord, font).Width;
+            g.Dispose();
+            ckbox.Dispose();
 
             return Convert.ToInt32(maxWidth) + 7;
         }
