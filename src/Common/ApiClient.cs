@@ -325,7 +325,7 @@ namespace ZennoRel.Common
             if (!String.IsNullOrEmpty(emailAddress1) || !String.IsNullOrEmpty(emailAddress2) || !String.IsNullOrEmpty(emailAddress3))
             {
                 if (!String.IsNullOrEmpty(firstName) || !String.IsNullOrEmpty(lastName))
-                    sql += " OR (";
+                    sql += " OR c.ldeleted = 0 AND a.lmailadd = 1 AND (";
                 else
                     sql += " AND (";
                 if (!String.IsNullOrEmpty(emailAddress1))
@@ -915,7 +915,7 @@ namespace ZennoRel.Common
         {
             var sql = "SELECT iudf2 FROM ptickler WHERE icomkey = " + icomkey;
             var result = GetRecords(sql);
-            return result.Tables[0].Rows.Count > 0 && result.Tables[0].Rows[0]["iudf2"] != null && Convert.ToInt32(result.Tables[0].Rows[0]["iudf2"]) > 0 ? true : false;
+            return result.Tables[0].Rows.Count > 0 && result.Tables[0].Rows[0]["iudf2"] != DBNull.Value && Convert.ToInt32(result.Tables[0].Rows[0]["iudf2"]) > 0 ? true : false;
         }
 
         public bool UpdateClientIssue(string xml)

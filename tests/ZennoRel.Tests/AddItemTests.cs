@@ -119,6 +119,68 @@ namespace ZennoRel.Tests
         }
 
         [Fact]
+        public void AddFormMakesTheClickedRowPrimaryForAContactUnderTwoBusinesses()
+        {
+            using (var h = new Harness())
+            {
+                var module = h.StartLicensed();
+                object[] primary = null;
+                var addForm = Harness.OnForm<CreateActivityForm>(f =>
+                {
+                    Harness.Pump(() => Harness.Get<Panel>(f, "loadPanel").IsDisposed);
+                    var contacts = Harness.Get<DataTable>(f, "dtAttachContacts");
+                    var second = contacts.Rows.Add(contacts.Rows[0].ItemArray); // Alice attached under Globex too
+                    second["ibuskey"] = 1002;
+                    second["rdoPrimary"] = false;
+                    var grid = Harness.Find<DataGridView>(f, "dgAttachContacts");
+                    f.GetType().GetMethod("dgAttachContacts_CellContentClick", System.Reflection.BindingFlags.NonPublic | System.Reflection.BindingFlags.Instance)
+                        .Invoke(f, new object[] { grid, new DataGridViewCellEventArgs(grid.Columns["rdoPrimary"].Index, 1) });
+                    primary = contacts.AsEnumerable().Select(r => r["rdoPrimary"]).ToArray();
+                    Click(f, "btnCancel");
+                });
+                AddSelected(h, module, Received(h, "Two businesses", "alice@acme.example"));
+                Assert.True(addForm());
+                Assert.Equal(new object[] { false, true }, primary);
+            }
+        }
+
+        [Fact]
+        public void DocumentFormKeepsABlockedAttachmentLockedAfterSorting()
+        {
+            using (var h = new Harness())
+            {
+                var module = h.StartLicensed(showAddForm: false);
+                var mail = Received(h, "Tools", "alice@acme.example", file: "tool.exe");
+                mail.Attachments.Add(TempFile("notes.txt"));
+                bool? locked = null;
+                var documentForm = Harness.OnForm<DocumentForm>(f =>
+                {
+                    Harness.Pump(() => Harness.Get<Panel>(f, "loadPanel").IsDisposed);
+                    var grid = Harness.Find<DataGridView>(f, "dgAttachDocuments");
+                    grid.Sort(grid.Columns["File"], System.ComponentModel.ListSortDirection.Descending);
+                    locked = grid.Rows.Cast<DataGridViewRow>().Single(r => (string)r.Cells["File"].Value == "tool.exe").Cells["chkAttachDocument"].ReadOnly;
+                    Click(f, "btnAddAttachments");
+                });
+                AddSelected(h, module, mail);
+                Assert.True(documentForm());
+                Assert.Contains("1 emails added successfully", Totals());
+                Assert.True(locked);
+            }
+        }
+
+        [Fact]
+        public void ContactLookupByNameOrEmailLeavesDeletedContactsOut()
+        {
+            using (var h = new Harness())
+            {
+                h.Query("UPDATE pcontact SET ldeleted = 1 WHERE iconkey = 2002");
+                var api = new ZennoRel.Common.ApiClient { Username = Harness.User, Password = Harness.Password, Url = h.Url, ProxyAddress = "" };
+                var found = api.GetContacts("Alice", "", "bob@acme.example", "carol@globex.example", null).Tables[0];
+                Assert.Equal(new[] { "2001", "2003" }, found.AsEnumerable().Select(r => r["iconkey"].ToString()).OrderBy(k => k).ToArray());
+            }
+        }
+
+        [Fact]
         public void SendAndAddFilesComposedEmailThenSendsIt()
         {
             using (var h = new Harness())
