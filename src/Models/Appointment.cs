@@ -103,10 +103,10 @@ namespace ZennoRel.Models
         // this is for appointment where the user clicks "Also Save to Ixtafen" and needs contact selection
         public XElement CreateActivityXml(DataTable dtContacts, ApiClient apiClient)
         {
-            // Only rows with chkAttach set become pticklercontacts rows; each one starts as
-            // non-primary and gets icomkey -1.
+            // Rows with chkAttach set, and the primary row, become pticklercontacts rows; each one
+            // starts as non-primary and gets icomkey -1.
             List<DataRow> attachList =
-                dtContacts.AsEnumerable().Where(a => a.Field<bool>("chkAttach")).ToList();
+                dtContacts.AsEnumerable().Where(a => a.Field<bool>("chkAttach") || a.Field<bool>("rdoPrimary")).ToList();
             var xContact = new XElement("pticklercontacts",
                 from contact in attachList
                 select new XElement("row",
@@ -123,17 +123,14 @@ namespace ZennoRel.Models
             string ccontact = string.Empty;
             if (attachList.Any()) {
                 // Runs only when at least one contact is selected for attaching. First throws if
-                // no row has rdoPrimary set, and the primary is searched over all rows, not just
-                // the selected ones.
+                // no row has rdoPrimary set.
                 DataRow primaryContact =
                 dtContacts.AsEnumerable()
                     .First(row => row.Field<bool>("rdoPrimary"));
                 iconkey = Convert.ToInt32(primaryContact["iconkey"]);
                 ibuskey = Convert.ToInt32(primaryContact["ibuskey"]);
                 // The XPath matches on the iconkey text, so two selected rows with the same
-                // iconkey both match, and only the first gets lprimary set to 1. If the primary
-                // contact is not among the selected rows, the select returns null and the
-                // assignment throws.
+                // iconkey both match, and only the first gets lprimary set to 1.
                 var primaryContactNode = string.Format("//iconkey[text()='{0}']/..", iconkey);
                 xContact.XPathSelectElement(primaryContactNode + "/lprimary").Value = "1";
                 ccontact = xContact.XPathSelectElement(primaryContactNode + "/ccontact").Value;

@@ -20,13 +20,13 @@ namespace ZennoRel.Models
         public string Description { get; set; }
 
         /// <summary>
-        /// Only rows with chkAttach set are written as contacts. If any are attached, some row in
-        /// the whole table, attached or not, must have rdoPrimary set, or First throws.
+        /// Rows with chkAttach set, and the primary row, are written as contacts. If any are
+        /// attached, some row must have rdoPrimary set, or First throws.
         /// </summary>
         public static XElement CreateDocumentXml(DataTable dtContacts, DateTime docDate, string description, string documentType, ApiClient apiClient)
         {
-            // Filter contacts where chkAttach is true
-            var checkedContacts = dtContacts.AsEnumerable().Where(a => a.Field<bool>("chkAttach")).ToList();
+            // Filter contacts where chkAttach is true, and the primary contact
+            var checkedContacts = dtContacts.AsEnumerable().Where(a => a.Field<bool>("chkAttach") || a.Field<bool>("rdoPrimary")).ToList();
 
             // Create the initial XML element for contacts
             var pdoccontactsXml = new XElement("pdoccontacts",
@@ -48,16 +48,13 @@ namespace ZennoRel.Models
                 // Find the primary contact based on rdoPrimary
                 var primary = dtContacts.AsEnumerable().First(row => row.Field<bool>("rdoPrimary"));
 
-                // The primary's keys come from the full table, so a primary row that is not
-                // attached still sets the document's business and contact keys.
                 iConKey = Convert.ToInt32(primary["iconkey"]);
                 iBusKey = Convert.ToInt32(primary["ibuskey"]);
 
                 // Update XML with primary contact details
                 string xpath = string.Format("//iconkey[text()='{0}']/..", iConKey);
-                // The XPath finds the row by its iconkey text, so the primary must also be
-                // attached, or XPathSelectElement returns null and this throws. If two attached
-                // rows share the key, only the first is marked.
+                // The XPath finds the row by its iconkey text. If two attached rows share the key,
+                // only the first is marked.
                 pdoccontactsXml.XPathSelectElement(xpath + "/lprimary").Value = "1";
                 cCon = pdoccontactsXml.XPathSelectElement(xpath + "/ccontact").Value;
             }

@@ -170,8 +170,9 @@ namespace ZennoRel.Models
         public XElement CreateActivityXml(DataTable dtContacts, ApiClient apiClient)
         {
 
-            // Field<bool> throws on DBNull, so every row needs a non-null chkAttach value.
-            var selectedRows = dtContacts.AsEnumerable().Where(a => a.Field<bool>("chkAttach")).ToList();
+            // Field<bool> throws on DBNull, so every row needs a non-null chkAttach value. The
+            // primary row is taken even when it is not ticked.
+            var selectedRows = dtContacts.AsEnumerable().Where(a => a.Field<bool>("chkAttach") || a.Field<bool>("rdoPrimary")).ToList();
 
             // Every contact row starts with lprimary 0. Only the primary row is switched to 1
             // further down.
@@ -190,8 +191,7 @@ namespace ZennoRel.Models
             var cContact = string.Empty;
             if (selectedRows.Any())
             {
-                // Throws if no row has rdoPrimary set. The primary row is looked up among all
-                // rows, but it must also be ticked, or the XPath lookups below find no element.
+                // Throws if no row has rdoPrimary set.
                 var primaryRow = dtContacts.AsEnumerable().First(row => row.Field<bool>("rdoPrimary"));
                 iCon = Convert.ToInt32(primaryRow["iconkey"]);
                 iBusKey = Convert.ToInt32(primaryRow["ibuskey"]);
@@ -288,7 +288,7 @@ namespace ZennoRel.Models
                         new XElement("denddate", string.Format("{0:yyyy-MM-dd}", StartDate)),
                         new XElement("cendtime", StartDate.ToString(dateFormat)),
                         new XElement("cendampm", EndDate.ToString("tt", culture)),
-                        new XElement("ditemutcstartdate", string.Format(System.Globalization.CultureInfo.InvariantCulture, "{0:yyyy-MM-dd hh:mm}", ItemUtcStartDate)),
+                        new XElement("ditemutcstartdate", string.Format(System.Globalization.CultureInfo.InvariantCulture, "{0:yyyy-MM-dd HH:mm}", ItemUtcStartDate)),
                         new XElement("lhot", Important.ToString().ToLower()),
                         new XElement("ccontact", cContact),
                         new XElement("iconkey", ""),

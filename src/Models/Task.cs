@@ -115,11 +115,12 @@ namespace ZennoRel.Models
 
         /// <summary>
         /// Builds a ptickler row plus a pticklercontacts table from the contact rows that have
-        /// chkAttach set. The primary contact's keys and name go on the activity row.
+        /// chkAttach set and the primary row. The primary contact's keys and name go on the
+        /// activity row.
         /// </summary>
         public XElement CreateActivityXml(DataTable dtContacts, ApiClient apiClient)
         {
-            var rows = dtContacts.AsEnumerable().Where(a => a.Field<bool>("chkAttach")).ToList();
+            var rows = dtContacts.AsEnumerable().Where(a => a.Field<bool>("chkAttach") || a.Field<bool>("rdoPrimary")).ToList();
             XElement xContacts = new XElement("pticklercontacts",
                 from m in rows
                 select
@@ -135,13 +136,11 @@ namespace ZennoRel.Models
             string ccontact = string.Empty;
             if (rows.Any())
             {
-                // First throws if no row has rdoPrimary set. The primary row is searched across
-                // all rows, not just the attached ones.
+                // First throws if no row has rdoPrimary set.
                 DataRow row = dtContacts.AsEnumerable().First(r => r.Field<bool>("rdoPrimary"));
                 iconkey = Convert.ToInt32(row["iconkey"]);
                 ibuskey = Convert.ToInt32(row["ibuskey"]);
-                // This finds the XML row by iconkey text. If the primary contact was not attached,
-                // the XPath returns null and the next line throws.
+                // This finds the XML row by iconkey text.
                 string xpath = $"//iconkey[text()='{iconkey}']/..";
                 xContacts.XPathSelectElement($"{xpath}/lprimary").Value = "1";
                 ccontact = xContacts.XPathSelectElement($"{xpath}/ccontact").Value;

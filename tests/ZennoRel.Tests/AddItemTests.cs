@@ -89,6 +89,60 @@ namespace ZennoRel.Tests
         }
 
         [Fact]
+        public void AddFormFilesThePrimaryContactWhoseAttachBoxWasCleared()
+        {
+            using (var h = new Harness())
+            {
+                var module = h.StartLicensed();
+                var mail = Received(h, "Primary cleared", "alice@acme.example", "carol@globex.example", "terms.txt");
+                var meeting = h.Add<AppointmentItem>(OlDefaultFolders.olFolderCalendar, a => { a.Subject = "Primary cleared"; a.Recipients.Add("alice@acme.example"); a.Recipients.Add("carol@globex.example"); });
+                var task = h.Add<TaskItem>(OlDefaultFolders.olFolderTasks, t => { t.Subject = "Primary cleared"; t.Recipients.Add("alice@acme.example"); t.Recipients.Add("carol@globex.example"); });
+                foreach (var item in new object[] { mail, meeting, task })
+                {
+                    // The primary (the first matched row) is left unticked, as the grid allows once its lock is lost.
+                    var addForm = Harness.OnForm<CreateActivityForm>(f =>
+                    {
+                        Harness.Pump(() => Harness.Get<Panel>(f, "loadPanel").IsDisposed);
+                        Harness.Get<DataTable>(f, "dtAttachContacts").Rows[0]["chkAttach"] = false;
+                        Click(f, "btnCreateActivity");
+                        if (f.DialogResult == DialogResult.None) f.Close(); // a failed add leaves the form open
+                    });
+                    AddSelected(h, module, item);
+                    Assert.True(addForm());
+                    Assert.Empty(h.Errors);
+                    Assert.Equal(new[] { "2001:1", "2003:0" }, Column(h, "SELECT iconkey || ':' || lprimary FROM pticklercontacts WHERE icomkey = " + Key(item) + " ORDER BY 1"));
+                }
+                Assert.Equal(new[] { "2001:Alice Anderson:terms.txt" }, Column(h, "SELECT d.iconkey || ':' || ccontact || ':' || mdocpath FROM pticklerdocs l JOIN pdoc d ON d.idockey = l.idockey JOIN pdocemb e ON e.idockey = d.idockey WHERE icomkey = " + Key(mail)));
+            }
+        }
+
+        [Fact]
+        public void AddFormFilesAnAfternoonEmailUnderABusinessAtItsUtcHour()
+        {
+            using (var h = new Harness())
+            {
+                var module = h.StartLicensed();
+                var mail = (StubMailItem)Received(h, "Afternoon", "alice@acme.example");
+                mail.Sent = true;
+                mail.SentOn = new System.DateTime(2024, 3, 5, 15, 7, 0, System.DateTimeKind.Utc).ToLocalTime();
+                var addForm = Harness.OnForm<CreateActivityForm>(f =>
+                {
+                    Harness.Pump(() => Harness.Get<Panel>(f, "loadPanel").IsDisposed);
+                    Harness.Find<CheckBox>(f, "chkShowBusinesses").Checked = true;
+                    Harness.Find<TextBox>(f, "txtSearch").Text = "Acme";
+                    Click(f, "btnSearch");
+                    Harness.Find<DataGridView>(f, "dgSearchBusinesses").Rows[0].Selected = true;
+                    f.GetType().GetMethod("AddRowToAttachBusinessGrid", System.Reflection.BindingFlags.NonPublic | System.Reflection.BindingFlags.Instance).Invoke(f, null); // double-click
+                    Click(f, "btnCreateActivity");
+                });
+                AddSelected(h, module, mail);
+                Assert.True(addForm());
+                Assert.Empty(h.Errors);
+                Assert.Equal(new[] { "1001 15:07" }, Column(h, "SELECT ibuskey || ' ' || strftime('%H:%M', ditemutcstartdate) FROM ptickler WHERE icomkey = " + Key(mail)));
+            }
+        }
+
+        [Fact]
         public void QuickAddFilesMatchedMeetingWithDocumentAndUnmatchedEmailAsUnassigned()
         {
             using (var h = new Harness())
