@@ -249,9 +249,9 @@ namespace ZennoRel.Models
                 if (!string.IsNullOrEmpty(_cc))
                 {
                     // The CC list is used as the attendee list, so the appointment becomes a
-                    // meeting only when there is at least one address.
+                    // meeting only when there is at least one address. Blank entries are skipped.
                     appItem.MeetingStatus = Outlook.OlMeetingStatus.olMeeting;
-                    foreach (string recipient in _cc.Split(';'))
+                    foreach (string recipient in _cc.Split(';').Where(r => r.Trim() != ""))
                     {
                         appItem.Recipients.Add(recipient);
                     }
@@ -312,7 +312,7 @@ namespace ZennoRel.Models
                         addedToIxtafenUserProperty = appItem.UserProperties.Add("AddedToIxtafen", Outlook.OlUserPropertyType.olYesNo);
                     }
                     Utilities.SuppressPrint(addedToIxtafenUserProperty);
-                    addedToIxtafenUserProperty.Value = appItem.End;
+                    addedToIxtafenUserProperty.Value = true;
                 }
                 appItem.Display(false);
             }
@@ -453,8 +453,7 @@ namespace ZennoRel.Models
                     {
                         mailItem = (Outlook.MailItem)_parentApplication.OutlookApp.CreateItem(Outlook.OlItemType.olMailItem);
                         // The pcontact.ccemail element is required. If it is missing, Value throws
-                        // and the contact is logged as an error. The catch then reads it again and
-                        // throws a second time, which stops the whole run.
+                        // and the contact is logged as an error.
                         mailItem.To = contact.Element("pcontact.ccemail").Value;
 
                         // Replace all subject tokens with the given value
@@ -555,8 +554,8 @@ namespace ZennoRel.Models
                     catch (Exception ex)
                     {
                         DataRow newRow = ErrorsDataTable.NewRow();
-                        newRow["FullName"] = $"{contact.Element("pcontact.cfirst").Value} {contact.Element("pcontact.clast").Value}";
-                        newRow["Email"] = contact.Element("pcontact.ccemail").Value;
+                        newRow["FullName"] = $"{contact.Element("pcontact.cfirst")?.Value} {contact.Element("pcontact.clast")?.Value}";
+                        newRow["Email"] = contact.Element("pcontact.ccemail")?.Value ?? string.Empty;
                         newRow["Error"] = ex.Message;
                         ErrorsDataTable.Rows.Add(newRow);
                         ErrorCount++;
@@ -723,11 +722,10 @@ namespace ZennoRel.Models
 
             string saveFolder = Path.GetTempPath() + @"images\";
 
-            List<string> attachmentKeys = documentSpecificAttachmentKeys.Split(';').ToList();
+            // As in GetAttachments, empty keys are skipped, so a trailing ";" adds nothing.
+            List<string> attachmentKeys = documentSpecificAttachmentKeys.Split(new[] { ';' }, StringSplitOptions.RemoveEmptyEntries).ToList();
             foreach (string attachmentKey in attachmentKeys)
             {
-                // Unlike GetAttachments, empty keys are not skipped here, so a trailing ";" makes
-                // int.Parse throw. Inside Run, that counts as an error for that contact.
                 DataSet ds = _apiClient.GetAttachment(int.Parse(attachmentKey));
 
                 if (ds.Tables[0].Rows.Count > 0)
@@ -776,8 +774,8 @@ namespace ZennoRel.Models
         /// <returns></returns>
         private string FormatDocumentPath(string path)
         {
-            // Names that look like web addresses skip the reduction to a file name and the
-            // character replacement, so they reach the prefix check unchanged.
+            // Names that look like web addresses skip the reduction to a file name, but not the
+            // character replacement.
             if (!path.StartsWith("www") && !path.StartsWith("http://") && !path.StartsWith("https://"))
             {
                 // Only the part after the last backslash is kept. A backslash at index 0 is left
@@ -786,10 +784,10 @@ namespace ZennoRel.Models
                 {
                     path = path.Substring(path.LastIndexOf(@"\") + 1);
                 }
-
-                // Remove dissallowed characters from the path name
-                path = Regex.Replace(path, @"[\\/:*?""<>|&]", "_");
             }
+
+            // Remove dissallowed characters from the path name
+            path = Regex.Replace(path, @"[\\/:*?""<>|&]", "_");
 
             return path;
         }
@@ -941,10 +939,11 @@ namespace ZennoRel.Models
 
             PdfReader reader = new PdfReader(filePath);
             FileStream fs = new FileStream($"{filePath}.temp", FileMode.Create);
-            PdfStamper stamper = new PdfStamper(reader, fs);
+            PdfStamper stamper = null;
 
             try
             {
+                stamper = new PdfStamper(reader, fs);
                 FontFactory.RegisterDirectories();
                 Color colorNetFormat = ColorTranslator.FromHtml(_watermark.Color);
                 BaseColor specifiedColor = new BaseColor(Convert.ToInt32(colorNetFormat.R), Convert.ToInt32(colorNetFormat.G), Convert.ToInt32(colorNetFormat.B));
@@ -1036,13 +1035,15 @@ namespace ZennoRel.Models
             }
             catch (Exception)
             {
+                // The caller would otherwise attach a missing or stale watermark file.
+                throw;
             }
             finally
             {
                 reader.Close();
                 // Close is called a second time here because the success path already closed the
                 // stamper; this call covers the path where an exception skipped that.
-                stamper.Close();
+                stamper?.Close();
                 fs.Close();
                 fs.Dispose();
             }

@@ -141,6 +141,7 @@ INSERT INTO pdoc (idockey, ibuskey, iconkey, ddocument, lmassmail, cdesc, cconta
     (5001, 1001, 2001, datetime('now', 'localtime', '-30 day'), 0, 'Product brochure', 'Alice Anderson', 0, 'Marketing', 'jsmith', datetime('now', 'localtime', '-30 day'), datetime('now', 'localtime', '-30 day'));
 INSERT INTO pdocemb (idocembkey, idockey, mdocpath, mdocument) VALUES (4001, 5001, 'C:\Documents\brochure.pdf', X'255044462d312e340a312030206f626a0a3c3c202f54797065202f436174616c6f67202f5061676573203220302052203e3e0a656e646f626a0a322030206f626a0a3c3c202f54797065202f5061676573202f4b696473205b33203020525d202f436f756e742031203e3e0a656e646f626a0a332030206f626a0a3c3c202f54797065202f50616765202f506172656e74203220302052202f4d65646961426f78205b30203020333030203230305d202f436f6e74656e7473203420302052202f5265736f7572636573203c3c202f466f6e74203c3c202f4631203520302052203e3e203e3e203e3e0a656e646f626a0a342030206f626a0a3c3c202f4c656e677468203437203e3e0a73747265616d0a4254202f463120313820546620343020313030205464202850726f647563742062726f63687572652920546a2045540a656e6473747265616d0a656e646f626a0a352030206f626a0a3c3c202f54797065202f466f6e74202f53756274797065202f5479706531202f42617365466f6e74202f48656c766574696361203e3e0a656e646f626a0a787265660a3020360a303030303030303030302036353533352066200a30303030303030303039203030303030206e200a30303030303030303538203030303030206e200a30303030303030313135203030303030206e200a30303030303030323431203030303030206e200a30303030303030333338203030303030206e200a747261696c65720a3c3c202f53697a652036202f526f6f74203120302052203e3e0a7374617274787265660a3430380a2525454f460a');
 INSERT INTO pdocemb (idocembkey, idockey, mdocpath, mdocument) VALUES (4002, 5001, 'C:\Documents\notes.txt', CAST('Notes for the meeting.' AS BLOB));
+INSERT INTO pdocemb (idocembkey, idockey, mdocpath, mdocument) VALUES (4003, 5001, 'http://www.example.com/terms.txt', CAST('Terms of sale.' AS BLOB));
 INSERT INTO pdoctype VALUES ('Contract', 1);
 INSERT INTO pdoctype VALUES ('Marketing', 1);
 INSERT INTO pdoctype VALUES ('Proposal', 1);
@@ -173,11 +174,17 @@ INSERT INTO OutlookAddInJobs (JobGuid, DetailFormKey, Subject, Body, ContactXml,
     '<contacts><contact><pcontact.iconkey>2001</pcontact.iconkey><pcontact.cfirst>Alice</pcontact.cfirst><pcontact.clast>Anderson</pcontact.clast><pcontact.ccemail>alice@acme.example</pcontact.ccemail></contact><contact><pcontact.iconkey>2003</pcontact.iconkey><pcontact.cfirst>Carol</pcontact.cfirst><pcontact.clast>Clark</pcontact.clast><pcontact.ccemail>carol@globex.example</pcontact.ccemail><AdditionalContactsEmails>dave@globex.example</AdditionalContactsEmails><AttachmentKeys>4002</AttachmentKeys></contact></contacts>',
     '', 'manager@example.com', 'archive@example.com', 1, '4001', 1, 'jsmith@example.com',
     'Confidential for {pcontact.cfirst}', 'Helvetica', 36, 30, '#FF0000', 0, 0, 0, 1, 1, 'Newsletter', datetime('now', 'localtime'));
--- EmailTemplateRun without activities or tracking: Erin's document keys end in ";", which fails her e-mail.
+-- EmailTemplateRun without activities or tracking: Erin's document key is not a number, which fails her e-mail.
 INSERT INTO OutlookAddInJobs (JobGuid, Subject, Body, ContactXml, Cc, Bcc, Importance, AttachmentKeys, FromEmailAddress) VALUES
     ('10000000-0000-0000-0000-000000000007', 'Hello {pcontact.cfirst}', '<p>Hello {pcontact.cfirst}</p>',
-    '<contacts><contact><pcontact.iconkey>2004</pcontact.iconkey><pcontact.cfirst>Dave</pcontact.cfirst><pcontact.clast>Davis</pcontact.clast><pcontact.ccemail>dave@globex.example</pcontact.ccemail></contact><contact><pcontact.iconkey>2005</pcontact.iconkey><pcontact.cfirst>Erin</pcontact.cfirst><pcontact.clast>Evans</pcontact.clast><pcontact.ccemail>erin@initech.example</pcontact.ccemail><AttachmentKeys>4002;</AttachmentKeys></contact></contacts>',
+    '<contacts><contact><pcontact.iconkey>2004</pcontact.iconkey><pcontact.cfirst>Dave</pcontact.cfirst><pcontact.clast>Davis</pcontact.clast><pcontact.ccemail>dave@globex.example</pcontact.ccemail></contact><contact><pcontact.iconkey>2005</pcontact.iconkey><pcontact.cfirst>Erin</pcontact.cfirst><pcontact.clast>Evans</pcontact.clast><pcontact.ccemail>erin@initech.example</pcontact.ccemail><AttachmentKeys>notes</AttachmentKeys></contact></contacts>',
     '', '', 0, '', 'jsmith@example.com');
+-- EmailTemplateRun: Frank has no e-mail address, Dave's document keys end in ";" and name a web address, Erin's PDF takes a watermark in a CSS colour.
+INSERT INTO OutlookAddInJobs (JobGuid, Subject, Body, ContactXml, Cc, Bcc, Importance, AttachmentKeys, FromEmailAddress,
+    WatermarkText, WatermarkFont, WatermarkFontSize, WatermarkOpacity, WatermarkColor, WatermarkPositionTop, WatermarkPositionBottom, WatermarkPositionCenter, WatermarkPositionDiagonal) VALUES
+    ('10000000-0000-0000-0000-000000000008', 'Terms for {pcontact.cfirst}', '<p>Hello {pcontact.cfirst}</p>',
+    '<contacts><contact><pcontact.iconkey>2006</pcontact.iconkey><pcontact.cfirst>Frank</pcontact.cfirst><pcontact.clast>Fox</pcontact.clast></contact><contact><pcontact.iconkey>2004</pcontact.iconkey><pcontact.cfirst>Dave</pcontact.cfirst><pcontact.clast>Davis</pcontact.clast><pcontact.ccemail>dave@globex.example</pcontact.ccemail><AttachmentKeys>4003;</AttachmentKeys></contact><contact><pcontact.iconkey>2005</pcontact.iconkey><pcontact.cfirst>Erin</pcontact.cfirst><pcontact.clast>Evans</pcontact.clast><pcontact.ccemail>erin@initech.example</pcontact.ccemail><AttachmentKeys>4001</AttachmentKeys></contact></contacts>',
+    '', '', 0, '', 'jsmith@example.com', 'Draft', 'Helvetica', 36, 30, 'rgb(255,0,0)', 0, 0, 1, 0);
 -- OpenInOutlook: one e-mail to open, with the PDF attached.
 INSERT INTO OutlookAddInJobs (JobGuid, Subject, Body, "To", Cc, Bcc, Importance, AttachmentKeys, FromEmailAddress) VALUES
     ('10000000-0000-0000-0000-000000000002', 'Proposal for Acme', '<p>Dear Alice,</p><p>Please find our proposal attached.</p>', 'alice@acme.example', 'bob@acme.example', '', 0, '4001', 'jsmith@example.com');
@@ -185,6 +192,9 @@ INSERT INTO OutlookAddInJobs (JobGuid, Subject, Body, "To", Cc, Bcc, Importance,
 INSERT INTO OutlookAddInJobs (JobGuid, DetailFormKey, Subject, Body, "To", Cc, Bcc, Importance, AttachmentKeys, Location, StartDate, EndDate) VALUES
     ('10000000-0000-0000-0000-000000000003', 3002, 'Product demo', '<p>Demo of the new product</p>', '', 'carol@globex.example', '', 0, '',
     'Room 1', date('now', 'localtime', '+2 day') || ' 14:30:00', date('now', 'localtime', '+2 day') || ' 15:00:00');
+-- AddToOutlookCalendar: a meeting whose attendee list ends in ";".
+INSERT INTO OutlookAddInJobs (JobGuid, DetailFormKey, Subject, Body, "To", Cc, Bcc, Importance, AttachmentKeys) VALUES
+    ('10000000-0000-0000-0000-000000000009', 3002, 'Product review', '', '', 'carol@globex.example;dave@globex.example;', '', 0, '');
 -- AddTaskToOutlook: activity 3004.
 INSERT INTO OutlookAddInJobs (JobGuid, DetailFormKey, Subject, Body, "To", Cc, Bcc, Importance, AttachmentKeys, StartDate, EndDate) VALUES
     ('10000000-0000-0000-0000-000000000004', 3004, 'Follow up call', '<p>Call Dave about the order</p>', '', '', '', 1, '',

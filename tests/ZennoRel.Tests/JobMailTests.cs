@@ -102,6 +102,23 @@ namespace ZennoRel.Tests
         }
 
         [Fact]
+        public void TemplateRunSendsWithLooseDocumentKeysAndListsEachFailedContact()
+        {
+            using (var h = new Harness())
+            {
+                string totals = null;
+                var shown = Harness.OnForm<MessageBoxForm>(f => { totals = Harness.Find<Label>(f, "lblMessage").Text; f.Close(); });
+                OpenLater(h, "IxtafenEmailTemplateRun" + Job + "8");
+                Assert.True(Harness.Pump(shown));
+                Assert.Equal("Emails sent: 1\nEmails failed: 2", totals.Replace("\r", "").Trim());
+                Assert.Equal("http___www.example.com_terms.txt", Sent(h).Single().Attachments.Cast<Attachment>().Single().DisplayName);
+                var errors = h.Module._emailTemplateRun.ErrorsDataTable.Rows.Cast<DataRow>().ToArray();
+                Assert.Equal("Frank Fox |Erin Evans erin@initech.example", string.Join("|", errors.Select(e => e["FullName"] + " " + e["Email"])));
+                Assert.StartsWith("rgb(255 ", errors[1]["Error"].ToString());
+            }
+        }
+
+        [Fact]
         public void OpenInOutlookFillsTheOpenMail()
         {
             using (var h = new Harness())
@@ -124,6 +141,17 @@ namespace ZennoRel.Tests
                     a.Start.ToString("HH:mm"), a.End.ToString("HH:mm"), a.Recipients[1].Name, a.MeetingStatus));
                 Assert.Equal(3002.0, a.UserProperties.Find("icomkey").Value);
                 Assert.True(a.UserProperties.Find("AddedToIxtafen").Value);
+            }
+        }
+
+        [Fact]
+        public void AddToCalendarSkipsTheBlankAttendeeAfterTheLastSemicolon()
+        {
+            using (var h = new Harness())
+            {
+                OpenLater(h, "IxtafenAddToOutlookCalendar" + Job + "9");
+                AppointmentItem a = Shown(h);
+                Assert.Equal(new[] { "carol@globex.example", "dave@globex.example" }, a.Recipients.Cast<Recipient>().Select(r => r.Address));
             }
         }
 
