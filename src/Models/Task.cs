@@ -79,10 +79,20 @@ namespace ZennoRel.Models
             // least one entry, even when there are no recipients.
             DisplayNames.Add(new string[2] { "", "" });
             var accessor = taskItem.PropertyAccessor;
-            // PR_INTERNET_MESSAGE_ID read through MAPI. The accessor is released straight away so
-            // no COM reference outlives this call.
-            InternetMessageId = accessor.GetProperty("http://schemas.microsoft.com/mapi/proptag/0x1035001E").ToString();
-            Marshal.ReleaseComObject(accessor);
+            // PR_INTERNET_MESSAGE_ID read through MAPI; a task without it keeps an empty id. The
+            // accessor is released straight away so no COM reference outlives this call.
+            try
+            {
+                InternetMessageId = accessor.GetProperty("http://schemas.microsoft.com/mapi/proptag/0x1035001E").ToString();
+            }
+            catch (System.Exception)
+            {
+                InternetMessageId = string.Empty;
+            }
+            finally
+            {
+                Marshal.ReleaseComObject(accessor);
+            }
             Attachments = Utilities.GetAttachments(taskItem.Attachments, apiClient);
             AttachmentBytes = new Dictionary<string, byte[]>();
             // OLE attachments are skipped. Other attachments are keyed as "name:index", so two
