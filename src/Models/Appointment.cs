@@ -367,11 +367,14 @@ namespace ZennoRel.Models
             // A recurring master is swapped for the occurrence at its own Start, so the markers
             // land on that occurrence and not on the whole series. If no occurrence is found,
             // nothing is written.
+            RecurrencePattern recurrencePattern = appointmentItem.IsRecurring ? appointmentItem.GetRecurrencePattern() : null;
             AppointmentItem occurrenceItem = appointmentItem.IsRecurring
-                ? appointmentItem.GetRecurrencePattern().GetOccurrence(appointmentItem.Start)
+                ? recurrencePattern.GetOccurrence(appointmentItem.Start)
                 : appointmentItem;
             if (occurrenceItem == null)
             {
+                if (recurrencePattern != null)
+                    Marshal.ReleaseComObject(recurrencePattern);
                 Marshal.ReleaseComObject(appointmentItem);
                 Marshal.ReleaseComObject(outlookNameSpace);
                 return;
@@ -443,6 +446,8 @@ namespace ZennoRel.Models
                 if (endDatePreviousUp != null)
                     Marshal.ReleaseComObject(endDatePreviousUp);
                 Marshal.ReleaseComObject(occurrenceItem);
+                if (recurrencePattern != null)
+                    Marshal.ReleaseComObject(recurrencePattern);
                 Marshal.ReleaseComObject(appointmentItem);
                 Marshal.ReleaseComObject(outlookNameSpace);
             }

@@ -192,8 +192,9 @@ namespace ZennoRel.Models
             string address3 = string.Empty;
             if (!string.IsNullOrEmpty(contact.BusinessAddressStreet))
             {
-                // Street lines are split on line feeds only, one line for each address slot.
-                var streetLines = contact.BusinessAddressStreet.Split('\n');
+                // Street lines are split on line breaks (CR LF or LF alone), one line for each
+                // address slot.
+                var streetLines = contact.BusinessAddressStreet.Replace("\r\n", "\n").Split('\n');
                 if (streetLines.Length >= 1)
                 {
                     address1 = streetLines[0];

@@ -205,10 +205,12 @@ namespace ZennoRel.Models
 
             // An empty key string splits into one empty key, which GetAttachments skips.
             List<string> attachmentKeys = _attachmentKeys.Split(';').ToList(); // Split the attachments
-            foreach (KeyValuePair<string, string> attachment in GetAttachments(attachmentKeys.ToList()))
+            List<KeyValuePair<string, string>> attachments = GetAttachments(attachmentKeys.ToList());
+            foreach (KeyValuePair<string, string> attachment in attachments)
             {
                 mailItem.Attachments.Add(attachment.Key, Outlook.OlAttachmentType.olByValue, 1, attachment.Value);
             }
+            DeleteAttachments(attachments);
         }
 
         public void MailMergeBcc(Outlook.MailItem mailItem)
@@ -264,10 +266,12 @@ namespace ZennoRel.Models
                 docSel.Move(Word.WdUnits.wdStory, 1);
 
                 List<string> attachmentKeys = _attachmentKeys.Split(';').ToList(); // Split the attachments
-                foreach (KeyValuePair<string, string> attachment in GetAttachments(attachmentKeys.ToList()))
+                List<KeyValuePair<string, string>> attachments = GetAttachments(attachmentKeys.ToList());
+                foreach (KeyValuePair<string, string> attachment in attachments)
                 {
                     appItem.Attachments.Add(attachment.Key, Outlook.OlAttachmentType.olByValue, 1, attachment.Value);
                 }
+                DeleteAttachments(attachments);
 
                 // The custom properties are written only when custom fields are not turned off in
                 // the settings.
@@ -908,12 +912,11 @@ namespace ZennoRel.Models
 
                         // A line with one of these address tokens is dropped when the replaced
                         // result is blank or only a <br/>. Lines without such tokens are always
-                        // kept. ReadLine removes line breaks, so the lines kept are joined with no
-                        // separator.
+                        // kept, each followed by a line break.
                         if( hasAddressToken == false ||
                            (line.Trim().Length > 0 && line.Trim() != "<br/>" && line.Trim() != "<br />" && line.Trim() != "\n" ))
                         {
-                            newBody.Append(line);
+                            newBody.AppendLine(line);
                         }
                     }
                 } while (line != null);

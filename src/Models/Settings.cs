@@ -74,7 +74,7 @@ namespace ZennoRel.Models
         /// </summary>
         public void Save()
         {
-            var myKey = Registry.CurrentUser.CreateSubKey(RegistrySubKey);
+            using var myKey = Registry.CurrentUser.CreateSubKey(RegistrySubKey);
 
             if (myKey == null) { return; }
 
@@ -139,7 +139,7 @@ namespace ZennoRel.Models
         /// </summary>
         private void GetSettings()
         {
-            var myKey = Registry.CurrentUser.CreateSubKey(RegistrySubKey);
+            using var myKey = Registry.CurrentUser.CreateSubKey(RegistrySubKey);
 
             if (myKey == null) { return; }
 
@@ -258,7 +258,7 @@ namespace ZennoRel.Models
         /// </summary>
         public void SetLastSyncDateTimeTicks()
         {
-            var myKey = Registry.CurrentUser.CreateSubKey(RegistrySubKey);
+            using var myKey = Registry.CurrentUser.CreateSubKey(RegistrySubKey);
 
             if (myKey == null) { return; }
 
@@ -271,7 +271,7 @@ namespace ZennoRel.Models
         /// </summary>
         public string GetLastSyncDateTimeTicks()
         {
-            var myKey = Registry.CurrentUser.CreateSubKey(RegistrySubKey);
+            using var myKey = Registry.CurrentUser.CreateSubKey(RegistrySubKey);
 
             if (myKey.GetValue("lastSyncDateTime", string.Empty).ToString() == string.Empty)
                 return null;
@@ -288,7 +288,7 @@ namespace ZennoRel.Models
         {
             if (MustChangeSavedPassword != value)
             {
-                var myKey = Registry.CurrentUser.CreateSubKey(RegistrySubKey);
+                using var myKey = Registry.CurrentUser.CreateSubKey(RegistrySubKey);
 
                 if (myKey == null) { return; }
 
@@ -329,7 +329,7 @@ namespace ZennoRel.Models
         /// </summary>
         public void SaveSessionId(string value)
         {
-            var myKey = Registry.CurrentUser.CreateSubKey(RegistrySubKey);
+            using var myKey = Registry.CurrentUser.CreateSubKey(RegistrySubKey);
 
             if (myKey == null) { return; }
 

@@ -48,8 +48,8 @@ namespace ZennoRel.Models
         {
             this.settings = set;
             EntryId = taskItem.EntryID;
-            // With neither date set, both fall back to today. With only a due date, the activity
-            // becomes a single day on that date.
+            // With neither date set, both fall back to today. With only one date set, the
+            // activity becomes a single day on that date.
             if (taskItem.StartDate == nullDateTime && taskItem.DueDate == nullDateTime)
             {
                 StartDate = DateTime.Today;
@@ -63,7 +63,7 @@ namespace ZennoRel.Models
             else
             {
                 StartDate = taskItem.StartDate;
-                EndDate = taskItem.DueDate;
+                EndDate = taskItem.DueDate == nullDateTime ? taskItem.StartDate : taskItem.DueDate;
             }
             // This uses the raw StartDate, so a task with no start date still yields the converted
             // 4501 value here, not the fallback used above.
