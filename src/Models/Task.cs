@@ -48,8 +48,8 @@ namespace ZennoRel.Models
         {
             this.settings = set;
             EntryId = taskItem.EntryID;
-            // With neither date set, both fall back to today. With only a due date, the activity
-            // becomes a single day on that date.
+            // With neither date set, both fall back to today. With only one date set, the
+            // activity becomes a single day on that date.
             if (taskItem.StartDate == nullDateTime && taskItem.DueDate == nullDateTime)
             {
                 StartDate = DateTime.Today;
@@ -63,7 +63,7 @@ namespace ZennoRel.Models
             else
             {
                 StartDate = taskItem.StartDate;
-                EndDate = taskItem.DueDate;
+                EndDate = taskItem.DueDate == nullDateTime ? taskItem.StartDate : taskItem.DueDate;
             }
             // This uses the raw StartDate, so a task with no start date still yields the converted
             // 4501 value here, not the fallback used above.
@@ -79,10 +79,20 @@ namespace ZennoRel.Models
             // least one entry, even when there are no recipients.
             DisplayNames.Add(new string[2] { "", "" });
             var accessor = taskItem.PropertyAccessor;
-            // PR_INTERNET_MESSAGE_ID read through MAPI. The accessor is released straight away so
-            // no COM reference outlives this call.
-            InternetMessageId = accessor.GetProperty("http://schemas.microsoft.com/mapi/proptag/0x1035001E").ToString();
-            Marshal.ReleaseComObject(accessor);
+            // PR_INTERNET_MESSAGE_ID read through MAPI; a task without it keeps an empty id. The
+            // accessor is released straight away so no COM reference outlives this call.
+            try
+            {
+                InternetMessageId = accessor.GetProperty("http://schemas.microsoft.com/mapi/proptag/0x1035001E").ToString();
+            }
+            catch (System.Exception)
+            {
+                InternetMessageId = string.Empty;
+            }
+            finally
+            {
+                Marshal.ReleaseComObject(accessor);
+            }
             Attachments = Utilities.GetAttachments(taskItem.Attachments, apiClient);
             AttachmentBytes = new Dictionary<string, byte[]>();
             // OLE attachments are skipped. Other attachments are keyed as "name:index", so two
@@ -115,11 +125,12 @@ namespace ZennoRel.Models
 
         /// <summary>
         /// Builds a ptickler row plus a pticklercontacts table from the contact rows that have
-        /// chkAttach set. The primary contact's keys and name go on the activity row.
+        /// chkAttach set and the primary row. The primary contact's keys and name go on the
+        /// activity row.
         /// </summary>
         public XElement CreateActivityXml(DataTable dtContacts, ApiClient apiClient)
         {
-            var rows = dtContacts.AsEnumerable().Where(a => a.Field<bool>("chkAttach")).ToList();
+            var rows = dtContacts.AsEnumerable().Where(a => a.Field<bool>("chkAttach") || a.Field<bool>("rdoPrimary")).ToList();
             XElement xContacts = new XElement("pticklercontacts",
                 from m in rows
                 select
@@ -135,13 +146,11 @@ namespace ZennoRel.Models
             string ccontact = string.Empty;
             if (rows.Any())
             {
-                // First throws if no row has rdoPrimary set. The primary row is searched across
-                // all rows, not just the attached ones.
+                // First throws if no row has rdoPrimary set.
                 DataRow row = dtContacts.AsEnumerable().First(r => r.Field<bool>("rdoPrimary"));
                 iconkey = Convert.ToInt32(row["iconkey"]);
                 ibuskey = Convert.ToInt32(row["ibuskey"]);
-                // This finds the XML row by iconkey text. If the primary contact was not attached,
-                // the XPath returns null and the next line throws.
+                // This finds the XML row by iconkey text.
                 string xpath = $"//iconkey[text()='{iconkey}']/..";
                 xContacts.XPathSelectElement($"{xpath}/lprimary").Value = "1";
                 ccontact = xContacts.XPathSelectElement($"{xpath}/ccontact").Value;
